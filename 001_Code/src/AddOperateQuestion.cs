@@ -1,0 +1,6 @@
+using System.CodeDom.Compiler;
+
+namespace Service.oqs {
+    [GeneratedCode("System.Web.Services", "4.0.30319.17929")]
+    public delegate void AddOperateQuestionCompletedEventHandler(object sender, AddOperateQuestionCompletedEventArgs e);
+}

@@ -1,0 +1,8 @@
+using System.Data.SqlClient;
+using System.CodeDom.Compiler;
+using Model;
+
+namespace Service.ww {
+    [GeneratedCode("System.Web.Services", "4.0.30319.18408")]
+    public delegate void GetAuthCodeCompletedEventHandler(object sender, GetAuthCodeCompletedEventArgs e);
+}

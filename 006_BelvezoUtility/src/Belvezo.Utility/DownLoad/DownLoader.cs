@@ -1,0 +1,11 @@
+namespace Belvezo.Utility.DownLoad
+{
+    public class DownLoader
+    {
+        public DownLoader()
+        {
+
+        }
+        
+    }
+}

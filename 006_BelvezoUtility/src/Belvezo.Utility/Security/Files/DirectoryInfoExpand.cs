@@ -1,0 +1,9 @@
+namespace Belvezo.Utility.Security.Files
+{
+    public class DirectoryInfoExpand
+    {
+        public DirectoryInfoExpand()
+        {
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using System.IO;
+using Belvezo.Utility.Text;
+using System.Linq;
+
+namespace Belvezo.Utility.Security.Files
+{
+    public static class FileInfoExpand
+    {
+        /// <summary>
+        /// 加密文件
+        /// </summary>
+        /// <param name="file">文件</param>
+        /// <param name="key">密钥</param>
+        /// <returns></returns>
+        public static bool EnFile(this FileInfo file, string key)
+        {
+            bool flag = false;
+            key=Get8Key(key);
+            if (!file.Exists)
+                throw new FileNotFoundException("找不到将要进行加密的文件！");
+            ICryptoTransform transform = new DESCryptoServiceProvider { Key = Encoding.ASCII.GetBytes(key), IV = Encoding.ASCII.GetBytes(key) }.CreateEncryptor();
+            byte[] Assembly;
+            using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
+            {
+                Assembly = new byte[fileStrm.Length];
+                fileStrm.Read(Assembly, 0, Convert.ToInt32(Assembly.Length));
+            }
+            using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Create, FileAccess.Write))
+            {
+                using (CryptoStream crStrm = new CryptoStream(fileStrm, transform, CryptoStreamMode.Write))
+                {
+                    crStrm.Write(Assembly, 0, Assembly.Length);
+                }
+                flag = true;
+            }
+            return flag;
+        }
+
+
+
+
+        /// <summary>
+        /// 解密
+        /// </summary>
+        /// <param name="file">被解密的文件</param>
+        /// <param name="key">密钥</param>
+        public static bool DeFile(this FileInfo file, string key)
+        {
+            bool flag = false;
+            key=Get8Key(key);
+            if (!file.Exists)
+                throw new System.IO.FileNotFoundException("找不到将要进行解密的文件！");
+            byte[] Assembly = null;
+            using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
+            {
+                DESCryptoServiceProvider cryptograph = new DESCryptoServiceProvider();
+                cryptograph.Key = Encoding.ASCII.GetBytes(key);
+                cryptograph.IV = Encoding.ASCII.GetBytes(key);
+                ICryptoTransform CTransform = cryptograph.CreateDecryptor();
+                using (CryptoStream crStrm = new CryptoStream(fileStrm, CTransform, CryptoStreamMode.Read))
+                {
+                    Assembly = new byte[fileStrm.Length];
+                    int count = 0;
+                    int read;
+                    while ((read = crStrm.Read(Assembly, count, Assembly.Length - count)) > 0)
+                        count += read;
+                    Array.Resize(ref Assembly, count);
+                }
+            }
+            using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Create, FileAccess.Write))
+            {
+                fileStrm.Write(Assembly, 0, Assembly.Length);
+                return flag = true;
+            }
+        }
+
+
+        private static string Get8Key(string key)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append(key);
+            if (sb.Length > 8)
+                sb.Remove(8, sb.Length  - 8);
+            if (sb.Length < 8)
+               sb.Append(Enumerable.Repeat('1', 8 - sb.Length).ToArray());
+            return sb.ToString();
+        }
+
+        public static bool UnZip(this FileInfo fs, string path, string password)
+        {
+            return ZipHelper.UnZip(fs.FullName, path, password);
+        }
+
+        public static bool UnZip(this FileInfo fs, string path)
+        {
+
+            return ZipHelper.UnZip(fs.FullName, path, null);
+        }
+        public static bool UnZip(this FileInfo fs)
+        {
+            var path_new = fs.FullName.TrimEnd(fs.Name);
+            return ZipHelper.UnZip(fs.FullName,path_new , null);
+        }
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace Belvezo.Utility.Serialization.Xml
+{
+	public class ConfigIgnoreAttribute : System.Xml.Serialization.XmlIgnoreAttribute
+	{
+		public ConfigIgnoreAttribute()
+		{
+		}
+	}
+}
