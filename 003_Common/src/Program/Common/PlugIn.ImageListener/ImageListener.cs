@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using Belvezo.Utility.Net.Server;
 
 namespace PlugIn.ImageListener1
 {

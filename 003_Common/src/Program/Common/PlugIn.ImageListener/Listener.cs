@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
+using Belvezo.Utility.Net.Server;
 
 namespace PlugIn.ImageListener1
 {

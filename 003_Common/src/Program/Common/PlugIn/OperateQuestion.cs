@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using Belvezo.Utility.Collection;
+using Belvezo.Utility.Net.Server;
 using Belvezo.Utility.Security.Text;
 using Belvezo.Utility.Text;
 using PlugIn.ImageListener1;

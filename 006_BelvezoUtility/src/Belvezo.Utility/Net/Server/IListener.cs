@@ -1,0 +1,11 @@
+namespace Belvezo.Utility.Net.Server
+{
+    /// <summary>
+    /// 监听器
+    /// </summary>
+    public interface IListener
+    {
+        void Run();
+        void Close();
+    }
+}
