@@ -167,7 +167,7 @@ namespace StandIn
         public string GetNoticeMain() { return Config("noticemain"); }
         public string GetPostConfig() { return Config("postconfig"); }
         public string BBSUrl() { return baseUrl + "bbs.html"; }
-        public string GetUrl() { return baseUrl + "download/NordeLor.exe"; }
+        public string GetUrl() { return baseUrl + "download/NordeLorSetup.exe"; }
 
         public DataTable GetNotice()
         {
@@ -338,7 +338,7 @@ namespace StandIn
                 contentType = "application/pdf";
                 return r == null ? null : Pdf(r["file"].ToString());
             }
-            if (path == "/download/NordeLor.exe")
+            if (path == "/download/NordeLorSetup.exe")
             {
                 contentType = "application/octet-stream";
                 return Encoding.UTF8.GetBytes("NordeLor " + Config("version"));

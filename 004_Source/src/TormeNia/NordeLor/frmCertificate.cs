@@ -244,7 +244,7 @@ namespace NordeLor
                 System.Threading.Thread.Sleep(2000);
 
             };
-            Factory.Factory.SaveEdu24ol(LoginWaitting.newuser.StudentID, LoginWaitting.newuser.Name, LoginWaitting.newuser.PersonalID);
+            Factory.Factory.SaveMivinex(LoginWaitting.newuser.StudentID, LoginWaitting.newuser.Name, LoginWaitting.newuser.PersonalID);
 
             string parameter = "username=ETL" + LoginWaitting.newuser.Mobile + "&psw=" + LoginWaitting.newuser.Mobile + "&from=http://partner.example";
             string strPostResponse = LoginWaitting.HttpPost("http://www.edu24ol.com/user_center/getuserinfo.asp", parameter);

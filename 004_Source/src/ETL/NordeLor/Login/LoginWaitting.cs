@@ -13,7 +13,7 @@ using System.Web;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using Belvezo.Utility;
 
 namespace NordeLor
@@ -364,7 +364,7 @@ namespace NordeLor
         /// </summary>
         /// <param name="str">加密的字符串</param>
         /// <returns></returns>
-        private static string MD5Encrypt(string str)
+        public static string MD5Encrypt(string str)
         {
             string m_Encrypt = str;
             string Hash = "";

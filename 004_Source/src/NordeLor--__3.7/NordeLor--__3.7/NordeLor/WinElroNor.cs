@@ -1,7 +1,6 @@
 namespace NordeLor
 {
     using Model;
-    using Factory;
     using PlugIn;
     using System;
     using System.Data;

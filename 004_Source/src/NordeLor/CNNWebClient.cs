@@ -1,0 +1,11 @@
+using System.Net;
+
+namespace NordeLor
+{
+    /// <summary>
+    /// 下载新版本和辅导资料用的WebClient
+    /// </summary>
+    public class CNNWebClient : WebClient
+    {
+    }
+}
