@@ -41,6 +41,9 @@ namespace StandIn
             File.AppendAllText(Path.Combine(folder, "server.log"), line + Environment.NewLine);
         }
 
+        /// <summary>种子数据,运行中的修改也在其中</summary>
+        public DataSet Data { get { return seed; } }
+
         DataTable Seed(string name) { return seed.Tables[name]; }
         string Config(string name) { return Seed("config").Rows[0][name].ToString(); }
         DataRow User(Func<DataRow, bool> match) { return Seed("user").Rows.Cast<DataRow>().FirstOrDefault(match); }
