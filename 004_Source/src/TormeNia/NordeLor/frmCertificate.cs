@@ -247,7 +247,7 @@ namespace NordeLor
             Factory.Factory.SaveMivinex(LoginWaitting.newuser.StudentID, LoginWaitting.newuser.Name, LoginWaitting.newuser.PersonalID);
 
             string parameter = "username=ETL" + LoginWaitting.newuser.Mobile + "&psw=" + LoginWaitting.newuser.Mobile + "&from=http://partner.example";
-            string strPostResponse = LoginWaitting.HttpPost("http://www.edu24ol.com/user_center/getuserinfo.asp", parameter);
+            string strPostResponse = LoginWaitting.HttpPost(Properties.Settings.Default.CoursePortalUrl, parameter);
             string StrName = Application.StartupPath + "/test.html";
             if (System.IO.File.Exists(StrName)) System.IO.File.Delete(StrName);
 

@@ -422,7 +422,7 @@ namespace NordeLor
             //编码 
             strData = "en=" + HttpUtility.UrlEncode(strData, System.Text.Encoding.GetEncoding("GB2312"));
             //post方式发送文本
-            String xml = HttpPost("http://partner.example/interface/public/Return.asp", strData);
+            String xml = HttpPost(Properties.Settings.Default.PartnerUrl, strData);
             //读取反回的xml文件
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -458,7 +458,7 @@ namespace NordeLor
             //编码 
             strData = "en=" + HttpUtility.UrlEncode(strData, System.Text.Encoding.GetEncoding("GB2312"));
             //post方式发送文本
-            String xml = HttpPost("http://partner.example/interface/public/Return.asp", strData);
+            String xml = HttpPost(Properties.Settings.Default.PartnerUrl, strData);
             //读取反回的xml文件
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;

@@ -528,7 +528,7 @@ namespace NordeLor
             if (LoginWaitting.newuser.IsSend == "True")
             {
                 Factory.Factory.SaveMivinex(LoginWaitting.newuser.StudentID, LoginWaitting.newuser.Name, LoginWaitting.newuser.PersonalID);
-                string url = "http://www.courseportal.example/user_center/getuserinfo.asp";
+                string url = Properties.Settings.Default.CoursePortalUrl;
                 string postData = "username=" + LoginWaitting.newuser.UserName + "&psw=" + LoginWaitting.newuser.Password + "&from=http://etl.courseportal.example";
                 string htmlString = LoginWaitting.HttpPost(url, postData);
                 string path = Application.StartupPath + "/test.html";
@@ -557,7 +557,7 @@ namespace NordeLor
                     System.Threading.Thread.Sleep(2000);
                 }
                 Factory.Factory.SaveMivinex(LoginWaitting.newuser.StudentID, LoginWaitting.newuser.Name, LoginWaitting.newuser.PersonalID);
-                string url = "http://www.courseportal.example/user_center/getuserinfo.asp";
+                string url = Properties.Settings.Default.CoursePortalUrl;
                 string postData = "username=ETL" + LoginWaitting.newuser.Mobile + "&psw=" + LoginWaitting.newuser.Mobile + "&from=http://etl.courseportal.example";
                 string htmlString = LoginWaitting.HttpPost(url, postData);
                 string path = Application.StartupPath + "/test.html";

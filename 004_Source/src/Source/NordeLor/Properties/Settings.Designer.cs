@@ -11,5 +11,21 @@ namespace NordeLor.Properties {
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18088/interface/public/Return.asp")]
+        public string PartnerUrl {
+            get {
+                return ((string)(this["PartnerUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18088/user_center/getuserinfo.asp")]
+        public string CoursePortalUrl {
+            get {
+                return ((string)(this["CoursePortalUrl"]));
+            }
+        }
     }
 }
