@@ -24,7 +24,6 @@ namespace StandIn
         readonly Dictionary<string, string[]> answerLists = new Dictionary<string, string[]>();
         readonly Dictionary<string, string> mivinex = new Dictionary<string, string>();
         readonly HashSet<string> partnerUsers = new HashSet<string>();
-        readonly HashSet<int> applied = new HashSet<int>();
         readonly Random random = new Random();
 
         public PlatformService(string folder, string baseUrl)
@@ -32,6 +31,7 @@ namespace StandIn
             this.folder = folder;
             this.baseUrl = baseUrl;
             seed.ReadXml(Path.Combine(folder, "seed.xml"));
+            Seed("user").Columns.Add("applied");
         }
 
         public void Log(string text)
@@ -190,8 +190,9 @@ namespace StandIn
 
         public bool InsertExamInfo(int userid, int zsid, string time, int subjectid)
         {
-            if (UserById(userid) == null || !Rows("certificate", "id", zsid).Any()) return false;
-            applied.Add(userid);
+            var u = UserById(userid);
+            if (u == null || !Rows("certificate", "id", zsid).Any()) return false;
+            u["applied"] = "1";
             Log(string.Format("证书申请: 用户{0} 证书{1} 专业{2} 时间{3}", userid, zsid, subjectid, time));
             return true;
         }
@@ -210,7 +211,7 @@ namespace StandIn
         public bool IsCertificate(string userid)
         {
             var u = UserById(Convert.ToInt32(userid));
-            return u != null && u["certificate"].ToString() != "" && !applied.Contains(Convert.ToInt32(userid));
+            return u != null && u["certificate"].ToString() != "" && u["applied"].ToString() != "1";
         }
 
         public DataTable GetNewSubjectAndDirection(string UserName, string Pwd)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using StandIn;
 using Xunit;
 
@@ -13,7 +14,14 @@ namespace NordeLor.Tests
 
         public StandInServerFixture()
         {
-            Server = new PlatformServer(18088, AppDomain.CurrentDomain.BaseDirectory);
+            // 程序的ResetAll会删除程序目录下的.xml文件,替身的数据放在子目录中
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string folder = Path.Combine(bin, "StandInServer");
+            Directory.CreateDirectory(Path.Combine(folder, "PlugIn"));
+            if (File.Exists(Path.Combine(bin, "seed.xml")))
+                File.Copy(Path.Combine(bin, "seed.xml"), Path.Combine(folder, "seed.xml"), true);
+            File.Copy(Path.Combine(bin, "PlugIn", "AChoice_1.dll"), Path.Combine(folder, "PlugIn", "AChoice_1.dll"), true);
+            Server = new PlatformServer(18088, folder);
             Server.Start();
         }
 

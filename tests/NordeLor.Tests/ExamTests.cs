@@ -1,0 +1,157 @@
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using StandIn;
+using Xunit;
+
+namespace NordeLor.Tests
+{
+    /// <summary>
+    /// 激活检查之后:主窗口、形成性考核与考试、实训练习
+    /// </summary>
+    [Collection("server")]
+    public class ExamTests
+    {
+        readonly PlatformService server;
+
+        public ExamTests(StandInServerFixture fixture)
+        {
+            server = fixture.Server.Service;
+        }
+
+        DataRow ServerUser(string name)
+        {
+            return server.Data.Tables["user"].Rows.Cast<DataRow>().First(r => r["username"].ToString() == name);
+        }
+
+        static Form Host()
+        {
+            var host = new Form { IsMdiContainer = true, Size = new Size(900, 700) };
+            var menu = new MenuStrip();
+            host.Controls.Add(menu);
+            host.MainMenuStrip = menu;
+            host.Show();
+            return host;
+        }
+
+        [Fact]
+        public void Main_window_shows_the_version_checks_the_certificate_and_asks_before_closing()
+        {
+            FormDriver.LogIn("student1");
+            ServerUser("student1")["applied"] = "";
+            using (var driver = new FormDriver())
+            {
+                var main = new WinElroNor();
+                main.Show();
+                Assert.True(FormDriver.Pump(() => main.MdiChildren.OfType<frmCertificate>().Any()));
+                Assert.True(driver.Said("需申请证书请点击“证书查询”按钮"));
+                Assert.Equal(frmLogin.Version, FormDriver.Get<Label>(main, "label1").Text);
+
+                FormDriver.Call(main, "形成性考核ToolStripMenuItem_Click", null, null);
+                Assert.True(FormDriver.Pump(() => main.MdiChildren.OfType<ExamList>().Any(f => f.Visible)));
+
+                driver.Accept = false;
+                main.Close();
+                Assert.True(driver.Said("您确认退出职业技能实训平台单机版吗？"));
+                Assert.False(main.IsDisposed);
+                main.Hide();
+            }
+        }
+
+        [Fact]
+        public void Exam_downloads_the_module_shows_each_kind_of_question_and_saves_the_score()
+        {
+            FormDriver.LogIn("student1");
+            using (var driver = new FormDriver())
+            {
+                Form host = Host();
+                var list = new ExamList { MdiParent = host };
+                WinElroNor.examlist = list;
+                list.Show();
+                var grid = FormDriver.Get<DataGridView>(list, "gv_ExamList");
+                Assert.True(FormDriver.Pump(() => grid.Rows.Count == 2));    // 计时器加载模块列表
+                Assert.Equal("开始考试", grid[3, 0].Value);
+
+                FormDriver.Call(list, "gv_ExamList_CellClick", grid, new DataGridViewCellEventArgs(3, 0));
+                Assert.True(FormDriver.Pump(() => host.MdiChildren.OfType<ExamDetail>().Any(f => f.Visible)));
+                Assert.True(File.Exists(Application.StartupPath + "/PlugIn/AChoice_1.dll"));
+                ExamDetail exam = host.MdiChildren.OfType<ExamDetail>().First();
+                TreeView tree = FormDriver.Get<TreeView>(exam, "lvQuestion");
+                Panel panel = FormDriver.Get<Panel>(exam, "pldanxuan");
+                Assert.Equal(new[] { 1, 1, 1, 1 }, tree.Nodes.Cast<TreeNode>().Select(n => n.Nodes.Count));
+                Assert.Equal("60分钟", FormDriver.Get<Label>(exam, "lb_ExamTime").Text);
+
+                ((RadioButton)panel.Controls["rdo1"]).Checked = true;          // 单选题 A
+                tree.SelectedNode = tree.Nodes[1].Nodes[0];
+                ((CheckBox)panel.Controls["ck1"]).Checked = true;              // 多选题 ABD
+                ((CheckBox)panel.Controls["ck2"]).Checked = true;
+                ((CheckBox)panel.Controls["ck4"]).Checked = true;
+                tree.SelectedNode = tree.Nodes[2].Nodes[0];
+                ((RadioButton)panel.Controls["rdo2"]).Checked = true;          // 判断题 答错
+                tree.SelectedNode = tree.Nodes[3].Nodes[0];
+
+                // 操作题:插件面板和图片监听器提供的图片
+                PlugIn.ImageListener1.ImageListener listener = FormDriver.Get<PlugIn.ImageListener1.ImageListener>(exam, "listener");
+                using (var client = new WebClient())
+                using (var image = Image.FromStream(new MemoryStream(client.DownloadData(listener.Url + "img.ashx?index=0"))))
+                    Assert.Equal(160, image.Width);
+                UserControl plug = panel.Controls.OfType<UserControl>().Single();
+                ((RadioButton)plug.Controls[1]).Checked = true;                // 操作题 B
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.True(File.Exists(Application.StartupPath + "/AChoice_ans5001.oly"));
+                Assert.Equal("第1题(已完成)", tree.Nodes[3].Nodes[0].Text);
+
+                FormDriver.Call(exam, "Btn_Submit_Click", null, null);
+                Assert.True(driver.Said("请确认所有的题目已完成再退出考试"));
+                Assert.Equal("8", ExamList.ScoreDic["101"]);
+                Assert.Equal("8", LoginWaitting.UserInfo.XcxScore["101"]);
+                Assert.False(ExamDetail.examForm);
+
+                // 上传答案在激活检查之后
+                ExamList shown = host.MdiChildren.OfType<ExamList>().First(f => f.Visible);
+                shown.listBind();
+                FormDriver.Call(shown, "gv_ExamList_CellClick", null, new DataGridViewCellEventArgs(4, 0));
+                Assert.True(driver.Said("激活码尚未激活不能上传成绩！"));
+                Assert.Equal("", Factory.Factory.GetUserModuleAnswer("1", "101"));
+                host.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Practice_checks_each_answer_and_keeps_the_progress()
+        {
+            FormDriver.LogIn("student1");
+            using (var driver = new FormDriver())
+            {
+                Form host = Host();
+                var modules = new frmModuleList { MdiParent = host };
+                modules.Show();
+                var grid = FormDriver.Get<DataGridView>(modules, "gvModule");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("4", grid[2, 0].Value.ToString());
+
+                FormDriver.Call(modules, "gvModule_CellClick", grid, new DataGridViewCellEventArgs(4, 0));
+                QuestionList questions = host.MdiChildren.OfType<QuestionList>().Single(f => f.Visible);
+                var rows = FormDriver.Get<DataGridView>(questions, "gvQuestion");
+                Assert.Equal(new[] { "单选题", "多选题", "判断题", "操作题" }, rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()));
+
+                FormDriver.Call(questions, "gvQuestion_CellClick", rows, new DataGridViewCellEventArgs(4, 0));
+                QuestionDetail detail = host.MdiChildren.OfType<QuestionDetail>().Single(f => f.Visible);
+                FormDriver.Get<Button>(detail, "btnNext").PerformClick();
+                Assert.True(driver.Said("请选择答案！"));
+                FormDriver.Get<RadioButton>(detail, "rbtn1").Checked = true;
+                FormDriver.Get<Button>(detail, "btnNext").PerformClick();
+                Assert.True(driver.Said("您的回答错误!正确答案为:“A”"));
+                FormDriver.Get<RadioButton>(detail, "rbtb0").Checked = true;
+                FormDriver.Get<Button>(detail, "btnNext").PerformClick();
+
+                Assert.Equal("4|25|2001:true", frmModuleList.dt.Rows[0]["Answer"]);
+                Assert.Equal("4|25|2001:true", LoginWaitting.UserInfo.SxScore["201"]);
+                host.Dispose();
+            }
+        }
+    }
+}
