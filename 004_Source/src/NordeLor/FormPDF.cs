@@ -50,6 +50,8 @@ namespace NordeLor
             this.gvPDF.Columns.Add("colName", "资料名称");
             this.gvPDF.Columns.Add(new System.Windows.Forms.DataGridViewButtonColumn() { Name = "colOpen", HeaderText = "操作" });
             this.gvPDF.Columns[1].FillWeight = 300;
+            foreach (System.Windows.Forms.DataGridViewColumn column in this.gvPDF.Columns)
+                column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.gvPDF.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvPDF_CellClick);
             // 
             // lblMessage

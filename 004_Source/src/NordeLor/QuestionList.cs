@@ -59,6 +59,8 @@ namespace NordeLor
             this.gvQuestion.Columns.Add("colState", "状态");
             this.gvQuestion.Columns.Add(new System.Windows.Forms.DataGridViewButtonColumn() { Name = "colAnswer", HeaderText = "操作" });
             this.gvQuestion.Columns[1].FillWeight = 300;
+            foreach (System.Windows.Forms.DataGridViewColumn column in this.gvQuestion.Columns)
+                column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.gvQuestion.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvQuestion_CellClick);
             // 
             // lblModule

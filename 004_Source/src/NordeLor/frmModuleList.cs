@@ -66,6 +66,8 @@ namespace NordeLor
             this.gvModule.Columns.Add("colCount", "题目数");
             this.gvModule.Columns.Add("colProgress", "完成进度");
             this.gvModule.Columns.Add(new System.Windows.Forms.DataGridViewButtonColumn() { Name = "colStart", HeaderText = "操作" });
+            foreach (System.Windows.Forms.DataGridViewColumn column in this.gvModule.Columns)
+                column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.gvModule.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvModule_CellClick);
             // 
             // lblMessage

@@ -62,6 +62,8 @@ namespace NordeLor
             this.gvNotice.Columns.Add("colTime", "发布时间");
             this.gvNotice.Columns.Add("colUser", "发布人");
             this.gvNotice.Columns[0].FillWeight = 300;
+            foreach (System.Windows.Forms.DataGridViewColumn column in this.gvNotice.Columns)
+                column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.gvNotice.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvNotice_CellClick);
             // 
             // txtContext
