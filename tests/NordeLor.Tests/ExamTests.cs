@@ -150,6 +150,17 @@ namespace NordeLor.Tests
 
                 Assert.Equal("4|25|2001:true", frmModuleList.dt.Rows[0]["Answer"]);
                 Assert.Equal("4|25|2001:true", LoginWaitting.UserInfo.SxScore["201"]);
+
+                // 多选题、判断题答对后到操作题:图片监听器提供题目里的图片
+                var multiple = FormDriver.Get<CheckedListBox>(detail, "chkblMult");
+                for (int i = 0; i < 3; i++) multiple.SetItemChecked(i, true);
+                FormDriver.Get<Button>(detail, "btnNext").PerformClick();
+                FormDriver.Get<RadioButton>(detail, "rbtb0").Checked = true;
+                FormDriver.Get<Button>(detail, "btnNext").PerformClick();
+                PlugIn.ImageListener1.ImageListener listener = FormDriver.Get<PlugIn.ImageListener1.ImageListener>(detail, "listener");
+                using (var client = new WebClient())
+                using (var image = Image.FromStream(new MemoryStream(client.DownloadData(listener.Url + "img.ashx?index=0"))))
+                    Assert.Equal(160, image.Width);
                 host.Dispose();
             }
         }

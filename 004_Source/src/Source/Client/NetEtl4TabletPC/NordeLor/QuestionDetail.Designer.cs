@@ -283,6 +283,7 @@ namespace NordeLor
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "答题";
             this.Load += new System.EventHandler(this.QuestionDetail_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.QuestionDetail_FormClosed);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
             this.flowLayoutPanel1.ResumeLayout(false);

@@ -77,7 +77,12 @@ namespace NordeLor
             {
                 btnPrevious.Visible = false;
             }
+            listener.Run();
+        }
 
+        private void QuestionDetail_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            listener.Close();
         }
 
         //从QuestionList中传过来的index如果大于集合则开始模拟环境
