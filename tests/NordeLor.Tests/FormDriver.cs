@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -71,6 +72,22 @@ namespace NordeLor.Tests
                 Thread.Sleep(20);
             }
             return false;
+        }
+
+        /// <summary>请求一个地址,给出HTTP状态码;连不上时抛出WebException</summary>
+        public static int Status(string url)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.Timeout = 5000;
+            try
+            {
+                using (var response = (HttpWebResponse)request.GetResponse())
+                    return (int)response.StatusCode;
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return (int)((HttpWebResponse)e.Response).StatusCode;
+            }
         }
 
         public static T Open<T>() where T : Form

@@ -53,8 +53,15 @@ namespace PlugIn.ImageListener1
             //告诉客户端是图片
             e.ListenerContext.Response.ContentType = "image/jpeg";
 
-            //将图片显示到客户端
-            image.Save(e.ListenerContext.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+            //将图片显示到客户端,没有这张图片时回答404
+            if (image != null)
+            {
+                image.Save(e.ListenerContext.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            else
+            {
+                e.ListenerContext.Response.StatusCode = 404;
+            }
 
             //关闭连接
             e.ListenerContext.Response.Close();

@@ -9,6 +9,8 @@ namespace PlugIn.ImageListener1
     {
         BackgroundWorker _Worker = null;
 
+        HttpListener hl = null;
+
         List<string> prefixs = null;
 
         /// <summary>
@@ -35,7 +37,7 @@ namespace PlugIn.ImageListener1
         /// <param name="e"></param>
         private void _Worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            HttpListener hl = new HttpListener();
+            hl = new HttpListener();
             (e.Argument as List<string>).ForEach((p) => hl.Prefixes.Add(p));
             try
             {
@@ -56,6 +58,9 @@ namespace PlugIn.ImageListener1
                 try
                 {
                     hl.Start();
+                    //图片地址改用新端口
+                    if (this is SampleListener)
+                        ((SampleListener)this).Port = port;
                 }
                 catch (System.Exception)
                 {
@@ -64,17 +69,32 @@ namespace PlugIn.ImageListener1
                 }
             }
 
-            while (true)
+            try
             {
-                if ((sender as BackgroundWorker).CancellationPending)
+                while (true)
                 {
-                    return;
-                }
+                    if ((sender as BackgroundWorker).CancellationPending)
+                    {
+                        return;
+                    }
 
-                HttpListenerContext context = hl.GetContext();
-                HttpListenerContexEventArgs eventArgs = new HttpListenerContexEventArgs();
-                eventArgs.ListenerContext = context;
-                OnProcesRequest(eventArgs);
+                    HttpListenerContext context = hl.GetContext();
+                    HttpListenerContexEventArgs eventArgs = new HttpListenerContexEventArgs();
+                    eventArgs.ListenerContext = context;
+                    try
+                    {
+                        OnProcesRequest(eventArgs);
+                    }
+                    catch (System.Exception)
+                    {
+                        //处理出错只断开这个请求,继续监听
+                        context.Response.Abort();
+                    }
+                }
+            }
+            finally
+            {
+                hl.Close();
             }
         }
 
@@ -86,6 +106,11 @@ namespace PlugIn.ImageListener1
             if (_Worker.IsBusy)
             {
                 _Worker.CancelAsync();//标明要取消操作
+            }
+            //停止监听,使等待请求的工作线程结束
+            if (hl != null)
+            {
+                hl.Close();
             }
             _Worker.Dispose();
         }
