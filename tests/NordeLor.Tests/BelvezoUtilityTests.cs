@@ -48,6 +48,7 @@ namespace NordeLor.Tests
             BinarySerializer.SaveFile(new List<string> { "a", "b" }, bin);
             Assert.Equal(new[] { "a", "b" }, BinarySerializer.LoadBinary<List<string>>(bin));
             Assert.Null(BinarySerializer.LoadFile(bin + ".missing"));
+            Assert.Equal(0, BinarySerializer.LoadBinary<int>(bin + ".missing"));
 
             byte[] bytes = new Dictionary<string, string> { { "k", "v" } }.SaveBytes();
             Assert.Equal("v", ByteSerializer.LoadBytes<Dictionary<string, string>>(bytes)["k"]);
@@ -69,6 +70,8 @@ namespace NordeLor.Tests
             Assert.Equal("职业技能实训平台", File.ReadAllText(path));
             Assert.Throws<FileNotFoundException>(() => new FileInfo(path + ".missing").EnFile("key"));
             Assert.Throws<FileNotFoundException>(() => new FileInfo(path + ".missing").DeFile("key"));
+            for (int i = 0; i < 4; i++)
+                Assert.DoesNotContain("?", Belvezo.Utility.Security.Files.FileSecurity.CreatKey());
         }
 
         [Fact]
@@ -85,6 +88,9 @@ namespace NordeLor.Tests
             Assert.True(new FileInfo(zip).UnZip(target, "pwd"));
             Assert.Equal("data", File.ReadAllText(Path.Combine(target, "student1", "User", "User.oly")));
 
+            var created = new ZipFileInfo(Temp("new.zip"));
+            created.Create();
+            File.WriteAllText(created.ZipPath, "x");
             Assert.False(ZipHelper.Zip(source + "-missing", zip, null));
             Assert.False(ZipHelper.UnZip(zip + ".missing", target, null));
         }
@@ -106,7 +112,9 @@ namespace NordeLor.Tests
             Assert.Throws<FormatException>(() => "abc".ToInt());
             Assert.Throws<FormatException>(() => "abc".ToDouble());
             Assert.Equal("b", "a=1,c=2".Replace("a=1", "a=b").ToDictionary(',', '=')["a"]);
+            Assert.Equal(new[] { "a" }, "a=1,".ToDictionary(',', '=').Keys);
             Assert.Throws<FormatException>(() => "a1,c2".ToDictionary(',', '='));
+            Assert.Throws<FormatException>(() => "a=1,c2".ToDictionary(',', '='));
             Assert.Equal("Choice", "<<PChoiceP>>".TrimStart("<<P").TrimEnd("P>>"));
             Assert.Equal("abc", "abc".TrimEnd("x"));
             Assert.Throws<ArgumentNullException>(() => "abc".TrimStart((string)null));
@@ -132,7 +140,9 @@ namespace NordeLor.Tests
             var numbers = Enumerable.Range(0, 20).ToList();
             var picked = numbers.RandomSelect(50, p => p % 2 == 0);
             Assert.All(picked, p => Assert.Equal(0, p % 2));
+            Assert.Equal(10, picked.Count);
             Assert.Equal(picked.Count, picked.Distinct().Count());
+            Assert.Equal(20, numbers.RandomSelect(20).Distinct().Count());
 
             var seen = new List<int>();
             new[] { 1, 2 }.ForEach(seen.Add);
@@ -160,12 +170,16 @@ namespace NordeLor.Tests
             Assert.True(done.WaitOne(5000));
             Assert.Equal("/hello", path);
             listener.Close();
+            Thread.Sleep(300);
+            Assert.Throws<WebException>(() => FormDriver.Status(listener.Url + "hello"));
         }
 
         class Red : IContentHandler<Image>
         {
             public Image ProcessRequest(System.Collections.Specialized.NameValueCollection queryString)
             {
+                if (queryString["index"] != "0")
+                    return null;
                 var bitmap = new Bitmap(4, 4);
                 using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.Red);
                 return bitmap;
@@ -176,9 +190,12 @@ namespace NordeLor.Tests
         public void ImageListener_serves_the_handler_image_as_jpeg_and_needs_a_handler()
         {
             SynchronizationContext.SetSynchronizationContext(null);
-            var listener = new ImageListener(new Red());
+            var listener = new ImageListener();
             listener.Run();
             Thread.Sleep(300);
+            FormDriver.Status(listener.Url + "img.ashx?index=0"); // 还没有ImageHandler:这个请求出错,监听继续
+            listener.ImageHandler = new Red();
+            Assert.Equal(404, FormDriver.Status(listener.Url + "img.ashx?index=1"));
             using (var client = new WebClient())
             {
                 byte[] data = client.DownloadData(listener.Url + "img.ashx?index=0");

@@ -54,7 +54,7 @@ namespace Belvezo.Utility.Collection
         }
         public static void AddOrCover<T>(this ICollection<T> list, T item)
         {
-            AddNoRepeate(list, item);
+            AddOrCover(list, item, EqualityComparer<T>.Default);
         }
 
         public static void AddOrCoverRange<T>(this ICollection<T> list, IEnumerable<T> items, IEqualityComparer<T> commparer)

@@ -15,13 +15,14 @@ namespace Belvezo.Utility.Collection
         {
             var items = new List<T>();
             var random = new Random();
+            //只从符合条件且未选过的项中抽取,直到够数或没有可选的项
+            var rest = list.Where(p => predicate.Invoke(p)).Distinct().ToList();
 
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < count && rest.Count > 0; i++)
             {
-                var index = random.Next(list.Count);
-                var b = predicate.Invoke(list[index]) && !items.Contains(list[index]);
-                if (b)
-                    items.Add(list[index]);
+                var index = random.Next(rest.Count);
+                items.Add(rest[index]);
+                rest.RemoveAt(index);
             }
 
             return items;

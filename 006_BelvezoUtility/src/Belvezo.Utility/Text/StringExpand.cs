@@ -42,10 +42,11 @@ namespace Belvezo.Utility.Text
 
         public static Dictionary<string, string> ToDictionary(this string str, char kSpit, char vSpit)
         {
-            if (!str.Contains(vSpit))
+            var items = str.Split(new[] { kSpit }, StringSplitOptions.RemoveEmptyEntries);
+            if (!str.Contains(vSpit) || items.Any(p => !p.Contains(vSpit)))
                 throw new FormatException("字符串中不包含指定的属性与值的分隔符,不能转为字典类型!");
             var dic = new Dictionary<string, string>();
-            str.Split(kSpit).ForEach(p => dic.Add(p.Split(vSpit)[0], p.Split(vSpit)[1]));
+            items.ForEach(p => dic.Add(p.Split(vSpit)[0], p.Split(vSpit)[1]));
             return dic;
         }
         public static string TrimEnd(this string str, string sEnd)

@@ -32,7 +32,10 @@ namespace Belvezo.Utility.Net.Server
                 throw new Exception("ImageHandler属性不能为空");
             var image = ImageHandler.ProcessRequest(e.ListenerContext.Request.QueryString);
             e.ListenerContext.Response.ContentType = "image/jpeg";
-            image.Save(e.ListenerContext.Response.OutputStream, ImageFormat.Jpeg);
+            if (image != null)
+                image.Save(e.ListenerContext.Response.OutputStream, ImageFormat.Jpeg);
+            else
+                e.ListenerContext.Response.StatusCode = 404;
             e.ListenerContext.Response.Close();
         }
     }

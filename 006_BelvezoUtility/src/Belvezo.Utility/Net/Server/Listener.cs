@@ -7,6 +7,7 @@ namespace Belvezo.Utility.Net.Server
     public class Listener : IListener
     {
         private BackgroundWorker _Worker;
+        private HttpListener hl;
         public Listener()
         {
             Prefixs = new System.Collections.Generic.List<string>();
@@ -17,19 +18,33 @@ namespace Belvezo.Utility.Net.Server
 
         void _Worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            var hl = new System.Net.HttpListener();
+            hl = new System.Net.HttpListener();
             var ps = e.Argument as System.Collections.Generic.List<string>;
             ps.ForEach(p => hl.Prefixes.Add(p));
             hl.Start();
-            while (true)
+            try
             {
-                if ((sender as BackgroundWorker).CancellationPending)
-                    return;
-                var lc = hl.GetContext();
-                OnProcesRequest(new HttpListenerContexEventArgs()
+                while (true)
                 {
-                    ListenerContext=lc
-                });
+                    if ((sender as BackgroundWorker).CancellationPending)
+                        return;
+                    var lc = hl.GetContext();
+                    try
+                    {
+                        OnProcesRequest(new HttpListenerContexEventArgs()
+                        {
+                            ListenerContext=lc
+                        });
+                    }
+                    catch (Exception)
+                    {
+                        lc.Response.Abort();
+                    }
+                }
+            }
+            finally
+            {
+                hl.Close();
             }
         }
         private EventHandler<HttpListenerContexEventArgs> _ProcessRequest;
@@ -59,6 +74,8 @@ namespace Belvezo.Utility.Net.Server
         {
             if (_Worker.IsBusy)
                 _Worker.CancelAsync();
+            if (hl != null)
+                hl.Close();
             _Worker.Dispose();
         }
     }

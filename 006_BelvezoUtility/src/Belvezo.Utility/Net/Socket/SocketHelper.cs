@@ -12,16 +12,19 @@ namespace Belvezo.Utility.Net.Socket
 		/// <returns></returns>
 		public static bool IsValidPort(int port)
 		{
-			var process = new Process();
-			process.StartInfo = new ProcessStartInfo("netstat", "-a");
-			process.StartInfo.CreateNoWindow = true;
-			process.StartInfo.UseShellExecute = false;
-			process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-			process.StartInfo.RedirectStandardOutput = true;
-			process.Start();
-			string str = process.StandardOutput.ReadToEnd();
-			Regex r = new Regex(":" + port + " ");
-			return !r.IsMatch(str);
+			using (var process = new Process())
+			{
+				process.StartInfo = new ProcessStartInfo("netstat", "-a");
+				process.StartInfo.CreateNoWindow = true;
+				process.StartInfo.UseShellExecute = false;
+				process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+				process.StartInfo.RedirectStandardOutput = true;
+				process.Start();
+				string str = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				Regex r = new Regex(":" + port + " ");
+				return !r.IsMatch(str);
+			}
 		}
 	}
 }

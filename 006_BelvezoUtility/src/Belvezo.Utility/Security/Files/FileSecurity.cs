@@ -1,3 +1,4 @@
+using System;
 using System.Security.Cryptography;
 using System.Text;
 namespace Belvezo.Utility.Security.Files
@@ -11,7 +12,8 @@ namespace Belvezo.Utility.Security.Files
         public static string  CreatKey()
         {
             var provider = DES.Create() as DESCryptoServiceProvider;
-            return Encoding.ASCII.GetString(provider.Key);
+            //密钥要能按ASCII原样读回,用Base64字符表示随机字节
+            return Convert.ToBase64String(provider.Key).Substring(0, 8);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Belvezo.Utility.Security.Files
         {
             if (string.IsNullOrEmpty(ZipPath))
                 throw new Exception("ZipPath必须要设置为有效的路径，才能创建压缩包文件!");
-            File.Create(ZipPath);
+            File.Create(ZipPath).Dispose();
         }
 
         string _zipPath;

@@ -41,7 +41,7 @@ namespace Belvezo.Utility.Serialization.Binary
 
         public static T LoadBinary<T>(string filePath) where T :new()
         {
-            return (T)LoadFile(filePath);
+            return (T)(LoadFile(filePath) ?? default(T));
         }
     }
 }
