@@ -61,8 +61,14 @@ namespace NordeLor.Tests
             Assert.True(FileSecurity.DeFile(new FileInfo(path)));
             Assert.Equal("模块题目", File.ReadAllText(path));
             Assert.False(FileSecurity.DeFile(new FileInfo(path)));
+            Assert.Equal("模块题目", File.ReadAllText(path));
             Assert.Throws<FileNotFoundException>(() => FileSecurity.DeFile(new FileInfo(path + ".missing")));
-            Assert.Equal(8, FileSecurity.CreatKey().Length);
+            for (int i = 0; i < 4; i++)
+            {
+                string key = FileSecurity.CreatKey();
+                Assert.Equal(8, key.Length);
+                Assert.DoesNotContain("?", key);
+            }
         }
     }
 }

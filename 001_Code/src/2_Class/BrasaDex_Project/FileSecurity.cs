@@ -11,7 +11,8 @@ public class FileSecurity
   {
     DESCryptoServiceProvider desProvider = DES.Create()
               as DESCryptoServiceProvider;
-    return System.Text.Encoding.ASCII.GetString(desProvider.Key);
+    //密钥要能按ASCII原样读回,用Base64字符表示随机字节
+    return System.Convert.ToBase64String(desProvider.Key).Substring(0, 8);
   }
 
   /// <summary>
@@ -65,6 +66,7 @@ public class FileSecurity
     FileStream inFileStream = null;
     byte[] oByteArray = null;
     int total = 0;
+    bool rewritten = false;//文件是否已被改写
 
     try
     {
@@ -84,13 +86,15 @@ public class FileSecurity
       }
       using (inFileStream = new FileStream(file.FullName, FileMode.Create, FileAccess.Write))
       {
+        rewritten = true;
         inFileStream.Write(oByteArray, 0, total);
       }
       flag = true;
     }
     catch
     {
-      EnFile(file);//重新加密
+      if (rewritten)
+        EnFile(file);//已改写的文件重新加密,未改写的保持原样
       flag = false;
     }
     return flag;

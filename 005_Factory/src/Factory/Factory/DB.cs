@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -16,7 +17,9 @@ namespace Factory
 
         public DB()
         {
-            ConnectionString = "Data Source=db-server.example;Initial Catalog=ElroNor;Persist Security Info=True;User ID=sa;Password=YOUR_PASSWORD";
+            //连接串(含账号密码)由程序的配置文件connectionStrings中的ElroNor提供,不写在代码里
+            ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["ElroNor"];
+            ConnectionString = setting == null ? null : setting.ConnectionString;
         }
 
         public void Open()

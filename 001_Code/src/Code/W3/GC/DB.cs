@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Data.SqlClient;
 
 namespace Service
@@ -8,11 +9,9 @@ namespace Service
 
         public static string conn()
         {
-            string strcon = "Data Source=192.168.1.172;" +
-                 "Initial Catalog=ElroNor;" +
-                 "User ID=sa;" +
-                 "Password=<password>";
-            return strcon;
+            //连接串(含账号密码)由程序的配置文件connectionStrings中的ElroNor提供,不写在代码里
+            ConnectionStringSettings strcon = ConfigurationManager.ConnectionStrings["ElroNor"];
+            return strcon == null ? null : strcon.ConnectionString;
         }
     }
 }
