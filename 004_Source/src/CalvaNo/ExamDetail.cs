@@ -431,7 +431,7 @@ namespace NordeLor
         private void ExamDetail_Load(object sender, EventArgs e)
         {
 
-            if (edmodulepath != "")
+            if (!string.IsNullOrEmpty(edmodulepath))
             {
                 #region 首次加载检测题库解密后的文件内容及路径是否可用以及合法
 
@@ -484,7 +484,7 @@ namespace NordeLor
                             WinElroNor.examlist.Show();
 
                             this.Close();
-
+                            return;
                         }
                         else
                         {
@@ -499,6 +499,7 @@ namespace NordeLor
                             WinElroNor.examlist.Show();
 
                             this.Close();
+                            return;
                         }
                     }
                 }
@@ -532,6 +533,9 @@ namespace NordeLor
 
                         WinElroNor.examlist.Show();
                     }
+                    //不再使用上一次考试留下的题目,加载完后关闭
+                    this.BeginInvoke(new MethodInvoker(this.Close));
+                    return;
                 }
 
                 #endregion
@@ -649,6 +653,7 @@ namespace NordeLor
                                 WinElroNor.examlist.Show();
 
                                 this.Close();
+                                return;
                             }
                             else
                             {
@@ -663,7 +668,7 @@ namespace NordeLor
                                 WinElroNor.examlist.Show();
 
                                 this.Close();
-
+                                return;
                             }
                         }
                     }
@@ -715,6 +720,7 @@ namespace NordeLor
                 MessageBox.Show("非法登陆,请重新登陆！");
 
                 Application.Exit();
+                return;
             }
 
 
@@ -2140,6 +2146,8 @@ namespace NordeLor
             }
             catch
             {
+                MessageBox.Show("模拟环境出错", "提示",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         /// <summary>
@@ -2344,7 +2352,7 @@ namespace NordeLor
 
                                 if (lvQuestion.Nodes[i].Nodes[j].BackColor == Color.Silver)
                                 {
-                                    if (lvQuestion.Nodes[i].Nodes.Count + 1 > j)
+                                    if (j > 0)
                                     {
                                         this.lvQuestion.SelectedNode = this.lvQuestion.Nodes[i].Nodes[j - 1];
                                     }
@@ -2530,7 +2538,7 @@ namespace NordeLor
 
                                 if (lvQuestion.Nodes[i].Nodes[j].BackColor == Color.Silver)
                                 {
-                                    if (lvQuestion.Nodes[i].Nodes.Count + 1 > j)
+                                    if (lvQuestion.Nodes[i].Nodes.Count - 1 > j)
                                     {
                                         this.lvQuestion.SelectedNode = this.lvQuestion.Nodes[i].Nodes[j + 1];
                                         return;
@@ -2652,14 +2660,27 @@ namespace NordeLor
             {
                 tmExam.Enabled = false;
                 lb_ExamTimeLeft.Text = "0:00";
+                //保存正在作答的这道题,关闭图片监听
+                if (this.lvQuestion.SelectedNode != null && this.lvQuestion.SelectedNode.Name != "" && this.lvQuestion.SelectedNode.Level != 0)
+                {
+                    if (this.lvQuestion.SelectedNode.Parent.Index != 3)
+                    {
+                        AnswerIsRight(questions[Convert.ToInt32(arrayIndex[Convert.ToInt32(this.lvQuestion.SelectedNode.Name)])]);
+                    }
+                    else
+                    {
+                        OperateScore();
+                    }
+                }
+                listener.Close();
                 MessageBox.Show("考试时间已到！");
                 if (LoginWaitting.newuser.UserName != null)
                 {
                     if (WinElroNor.examlist == null || WinElroNor.examlist.IsDisposed)
                     {
                         examForm = false;
-                        WinElroNor.examlist.listBind();
                         WinElroNor.examlist = new ExamList();
+                        WinElroNor.examlist.listBind();
 
                         WinElroNor.examlist.MdiParent = this.ParentForm;
 

@@ -419,6 +419,7 @@ namespace NordeLor
                     return;
                 }
             }
+            ClearMdiChildren();
             ResetAll();
             ExamDetail.examForm = false;
             if (LoginWaitting.newuser.UserName != null)
