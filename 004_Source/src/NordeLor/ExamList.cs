@@ -303,6 +303,7 @@ namespace NordeLor
                             else
                             {
                                 panel1.Visible = false;
+                                this.ParentForm.MainMenuStrip.Enabled = true;
                             }
                         }
                         else
@@ -669,6 +670,7 @@ namespace NordeLor
             panel1.Visible = false;
             this.gv_ExamList.Enabled = true;
             this.gv_ExamList.Refresh();
+            this.ParentForm.MainMenuStrip.Enabled = true;
         }
 
         private void SetJiCha()
@@ -689,6 +691,7 @@ namespace NordeLor
         {
             this.lblMessage.Text = "正在下载客观题，请稍候……";
             this.lblProgress.Text = "0";
+            this.progressBar1.Maximum = 100;
             this.progressBar1.Value = 0;
         }
 
@@ -707,13 +710,17 @@ namespace NordeLor
 
                 List<Question> questionList = Factory.Factory.Download(Convert.ToInt32(moduleid));
                 BinarySerializer.BinarySave(questionList, moduleFilePath);
+                //进度条只在界面线程上更新
                 for (int i = 0; i < 100; i++)
                 {
                     System.Threading.Thread.Sleep(10);
-                    progressBar1.Value += 1;
-                    lblProgress.Text = (i + 1).ToString();
+                    this.Invoke(new FlushClient(() =>
+                    {
+                        progressBar1.Value += 1;
+                        lblProgress.Text = (i + 1).ToString();
+                    }));
                 }
-                lblProgress.Text = "100";
+                this.Invoke(new FlushClient(() => lblProgress.Text = "100"));
 
                 MemoryStream stream = new MemoryStream();
                 FlushClient fc2 = new FlushClient(SetJiNeng);
@@ -721,19 +728,28 @@ namespace NordeLor
                 Service.getService service = new Service.getService();
                 List<int> idList = service.GetOperateQuestionIdList(Convert.ToInt32(moduleid));
                 List<PlugIn.OperateQuestion> operateQuestions = new List<PlugIn.OperateQuestion>();
-                progressBar1.Maximum = idList.Count + 1;
-                progressBar1.Minimum = 0;
-                this.progressBar1.Value = 0;
+                this.Invoke(new FlushClient(() =>
+                {
+                    progressBar1.Maximum = idList.Count + 1;
+                    progressBar1.Minimum = 0;
+                    this.progressBar1.Value = 0;
+                }));
                 for (int i = 0; i < idList.Count; i++)
                 {
                     byte[] bytes = service.DownloadOperateQuestion(idList[i]);
                     PlugIn.OperateQuestion operateQuestion = ByteSerializer.LoadBytes<PlugIn.OperateQuestion>(bytes);
                     if (operateQuestion != null) operateQuestions.Add(operateQuestion);
-                    progressBar1.PerformStep();
-                    lblProgress.Text = (i + 1).ToString();
+                    this.Invoke(new FlushClient(() =>
+                    {
+                        progressBar1.PerformStep();
+                        lblProgress.Text = (i + 1).ToString();
+                    }));
                 }
-                lblProgress.Text = "100";
-                progressBar1.Value = 0;
+                this.Invoke(new FlushClient(() =>
+                {
+                    lblProgress.Text = "100";
+                    progressBar1.Value = 0;
+                }));
                 if (operateQuestions != null && operateQuestions.Count != 0)
                 {
                     ExamDetail.operatemodulePath = operateModuleFilePath;
@@ -752,6 +768,7 @@ namespace NordeLor
                 else
                 {
                     MessageBox.Show("该模块暂无题目,请联系管理员!");
+                    File.Delete(moduleFilePath);
                     moduleFilePath = "";
                     operateModuleFilePath = "";
                     return;
@@ -759,7 +776,7 @@ namespace NordeLor
             }
             catch
             {
-                ShowMessage();
+                this.Invoke(new FlushClient(ShowMessage));
             }
         }
 
@@ -769,12 +786,12 @@ namespace NordeLor
             string deleteUrl;
             if (moduleFilePath != "")
             {
-                deleteUrl = moduleFilePath.Substring(0, moduleFilePath.LastIndexOf('\\')) + ".zip";
+                deleteUrl = moduleFilePath;
                 if (File.Exists(deleteUrl)) { File.Delete(deleteUrl); }
             }
             if (operateModuleFilePath != "")
             {
-                deleteUrl = operateModuleFilePath.Substring(0, operateModuleFilePath.LastIndexOf('\\')) + ".zip";
+                deleteUrl = operateModuleFilePath;
                 if (File.Exists(deleteUrl)) { File.Delete(deleteUrl); }
             }
             operateModuleFilePath = "";
@@ -821,13 +838,13 @@ namespace NordeLor
             string deleteUrl;
             if (moduleFilePath != "")
             {
-                deleteUrl = moduleFilePath.Substring(0, moduleFilePath.LastIndexOf('\\')) + ".zip";
+                deleteUrl = moduleFilePath;
                 if (File.Exists(deleteUrl)) { File.Delete(deleteUrl); }
             }
             moduleFilePath = "";
             if (operateModuleFilePath != "")
             {
-                deleteUrl = operateModuleFilePath.Substring(0, operateModuleFilePath.LastIndexOf('\\')) + ".zip";
+                deleteUrl = operateModuleFilePath;
                 if (File.Exists(deleteUrl)) { File.Delete(deleteUrl); }
             }
             operateModuleFilePath = "";
@@ -855,13 +872,13 @@ namespace NordeLor
 
                     if (operateQuestions == null || operateQuestions.Count == 0)
                     {
-                        progressBar1.Step = 100;
+                        this.Invoke(new FlushClient(() => progressBar1.Step = 100));
                         return;
                     }
 
                     int operateCount = operateQuestions.Count;
                     int step = 100 / operateCount;
-                    progressBar1.Step = step;
+                    this.Invoke(new FlushClient(() => progressBar1.Step = step));
                     string plugPath = Application.StartupPath + "\\PlugIn\\PlugInVersion.xml";
                     FileInfo fiPlug = new FileInfo(plugPath);
                     if (fiPlug.LastWriteTime.Date != DateTime.Now.Date)
@@ -903,13 +920,14 @@ namespace NordeLor
                                                     if (fileNameString.Contains(name))
                                                     {
                                                         Byte[] bytes = Factory.Factory.DownloadPlugIn(fileNameString);
-                                                        FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.OpenOrCreate);
-                                                        for (int i = 0; i < bytes.Length; i++)
+                                                        using (FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.Create))
                                                         {
-                                                            fileStream.WriteByte(bytes[i]);
+                                                            for (int i = 0; i < bytes.Length; i++)
+                                                            {
+                                                                fileStream.WriteByte(bytes[i]);
+                                                            }
                                                         }
-                                                        fileStream.Close();
-                                                        progressBar1.PerformStep();
+                                                        this.Invoke(new FlushClient(progressBar1.PerformStep));
                                                         break;
                                                     }
                                                 }
@@ -934,13 +952,14 @@ namespace NordeLor
                                             if (fileNameString.Contains(name))
                                             {
                                                 Byte[] bytes = Factory.Factory.DownloadPlugIn(fileNameString);
-                                                FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.OpenOrCreate);
-                                                for (int i = 0; i < bytes.Length; i++)
+                                                using (FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.Create))
                                                 {
-                                                    fileStream.WriteByte(bytes[i]);
+                                                    for (int i = 0; i < bytes.Length; i++)
+                                                    {
+                                                        fileStream.WriteByte(bytes[i]);
+                                                    }
                                                 }
-                                                fileStream.Close();
-                                                progressBar1.PerformStep();
+                                                this.Invoke(new FlushClient(progressBar1.PerformStep));
                                                 break;
                                             }
                                         }
@@ -975,17 +994,18 @@ namespace NordeLor
                                         if (!File.Exists(Application.StartupPath + "\\PlugIn\\" + fileNameString))
                                         {
                                             Byte[] bytes = Factory.Factory.DownloadPlugIn(fileNameString);
-                                            FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.OpenOrCreate);
-                                            for (int i = 0; i < bytes.Length; i++)
+                                            using (FileStream fileStream = new FileStream(Application.StartupPath + "\\PlugIn\\" + fileNameString, FileMode.Create))
                                             {
-                                                fileStream.WriteByte(bytes[i]);
+                                                for (int i = 0; i < bytes.Length; i++)
+                                                {
+                                                    fileStream.WriteByte(bytes[i]);
+                                                }
                                             }
-                                            fileStream.Close();
                                         }
                                         string version = Factory.Factory.GetPlugInVersion(name);
                                         versionDic.Add(name, version);
                                     }
-                                    progressBar1.PerformStep();
+                                    this.Invoke(new FlushClient(progressBar1.PerformStep));
                                 }
                                 XmlDocument xmlNew = new XmlDocument();
                                 XmlDeclaration xmldeclaration;
@@ -1003,7 +1023,7 @@ namespace NordeLor
                                 }
                                 xmlNew.Save(Application.StartupPath + "\\PlugIn\\PlugInVersion.xml");
                             }
-                            lblProgress.Text = "100";
+                            this.Invoke(new FlushClient(() => lblProgress.Text = "100"));
                         }
                     }
                 }
