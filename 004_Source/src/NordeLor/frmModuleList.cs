@@ -181,6 +181,8 @@ namespace NordeLor
                 }
                 catch
                 {
+                    //没有下载完整的模块不留下题目文件,下次点击时重新下载
+                    File.Delete(ModuleFile(moduleid, ""));
                     MessageBox.Show("未知错误，请检查网络状况是否正常！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }

@@ -160,6 +160,7 @@ namespace NordeLor
             }
             catch
             {
+                MessageBox.Show("模拟环境出错", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -187,7 +188,7 @@ namespace NordeLor
                 }
                 else
                 {
-                    if (questions[index].Context.ToString().Substring(questions[index].Context.ToString().Length - 4, 4).ToLower() == ".swf")
+                    if (questions[index].Context.ToString().ToLower().EndsWith(".swf"))
                     {
                         flashShowQuestion();
                     }
@@ -307,6 +308,7 @@ namespace NordeLor
             }
             if (questions[index].Options.Count == 6)
             {
+                panel3.Visible = true;
                 rbtb0.Visible = true;
                 rbtn1.Visible = true;
                 rbtn2.Visible = true;
@@ -543,6 +545,7 @@ namespace NordeLor
                         WinElroNor.quesList.Show();
                         if (WinElroNor.frmlogin != null)
                             WinElroNor.frmlogin.Close();
+                        return;
                     }
 
                     #endregion
@@ -996,6 +999,7 @@ namespace NordeLor
                             WinElroNor.quesList.Show();
                             if (WinElroNor.frmlogin != null)
                                 WinElroNor.frmlogin.Close();
+                            return;
                         }
                         #endregion
                         index = index - 1;
