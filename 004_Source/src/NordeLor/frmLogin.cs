@@ -168,8 +168,8 @@ namespace NordeLor
             if (!string.IsNullOrEmpty(version) && version != Version
                 && MessageBox.Show("发现新版本" + version + ",是否现在下载?", "版本更新", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Update update = new Update();
-                update.ShowDialog(this);
+                using (Update update = new Update())
+                    update.ShowDialog(this);
                 if (NordeLor.Update.isok)
                 {
                     MessageBox.Show("新版本已下载到程序目录,请安装后重新启动。");

@@ -124,6 +124,7 @@ namespace NordeLor
             }
             catch
             {
+                MessageBox.Show("请在网络正常时使用此功能！");
             }
         }
 
@@ -234,9 +235,8 @@ namespace NordeLor
                 MessageBox.Show("请在登录时输入手机号");
                 return;
             }
-            if (LoginWaitting.newuser.IsSend != "True") 
+            if (LoginWaitting.newuser.IsSend != "True" && LoginWaitting.SendInfo1(LoginWaitting.newuser.Mobile)) 
             { 
-                LoginWaitting.SendInfo1(LoginWaitting.newuser.Mobile);
                 LoginWaitting.listStudent[21] = "True";
                 LoginWaitting.newuser.IsSend = "True";
                 LoginWaitting.UserInfo.UserInfoNew = LoginWaitting.listStudent;

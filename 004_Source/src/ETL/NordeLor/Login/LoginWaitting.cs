@@ -113,7 +113,10 @@ namespace NordeLor
             catch { }
         }
 
-        private void GetUserInfoByServer()
+        /// <summary>
+        /// 从服务器取用户信息;没有取到时已提示并回到登录窗体,返回false
+        /// </summary>
+        private bool GetUserInfoByServer()
         {
             if (NetworkInterface.GetIsNetworkAvailable())
             {
@@ -128,8 +131,10 @@ namespace NordeLor
                     if (ex.Message == "请求因 HTTP 状态 503 失败: Service Unavailable。")
                     {
                         MessageBox.Show("您好，已有6000人数现在在使用单机版， 请稍候再试。");
-                        return;
+                        this.BeginInvoke(new FlushClient(ShowLogin));
+                        return false;
                     }
+                    throw;
                 }
                 if (listStudent != null && listStudent.Count > 0)
                 {
@@ -140,12 +145,14 @@ namespace NordeLor
                     UserInfo.UserInfoNew = listStudent;
                     BinarySerializer.BinarySave(UserInfo, UserFilePath);
                 }
+                return true;
             }
             else
             {
                 MessageBox.Show("网络不正常，请在网络正常后再试！");
                 FlushClient fc = new FlushClient(ShowLogin);
                 this.BeginInvoke(fc);
+                return false;
             }
         }
         private void login()
@@ -232,9 +239,9 @@ namespace NordeLor
                             return;
                         }
                     }
-                    else
+                    else if (!GetUserInfoByServer())
                     {
-                        GetUserInfoByServer();
+                        return;
                     }
                 }
 
@@ -246,7 +253,18 @@ namespace NordeLor
                     if (listStudent.Count > 0)
                     {
                         if (listStudent.Count < 22)
-                            GetUserInfoByServer();
+                        {
+                            //本地信息不全时从服务器更新,没有取到完整信息不能登录
+                            if (!GetUserInfoByServer())
+                                return;
+                            if (listStudent == null || listStudent.Count < 22)
+                            {
+                                MessageBox.Show("请检查用户名，密码和学校是否正确！");
+                                fc = new FlushClient(ShowLogin);
+                                this.BeginInvoke(fc);
+                                return;
+                            }
+                        }
                         if (listStudent[18].ToString() == "1")        //是学生
                         {
                             newuser.ID = Convert.ToInt32(listStudent[0]);
@@ -272,8 +290,9 @@ namespace NordeLor
                             if (string.IsNullOrEmpty(newuser.Mobile))
                             {
                                 //获取手机号
-                                frmMobile dialog = new frmMobile();
-                                if (dialog.ShowDialog(this) == DialogResult.OK)
+                                //对话框在界面线程上创建和显示
+                                frmMobile dialog = (frmMobile)this.Invoke(new Func<frmMobile>(() => new frmMobile()));
+                                if ((DialogResult)this.Invoke(new Func<DialogResult>(() => dialog.ShowDialog(this))) == DialogResult.OK)
                                 {
                                     newuser.Mobile = dialog.Mobile;
                                     //把手机号码存到本地文件
@@ -284,9 +303,8 @@ namespace NordeLor
                                             Directory.CreateDirectory(Application.StartupPath + "\\" + userid + "\\User\\");
                                         }
                                         listStudent[11] = dialog.Mobile;
-                                        if (Factory.Factory.GetIsPost() == "1" && listStudent[21] == "False")
+                                        if (Factory.Factory.GetIsPost() == "1" && listStudent[21] == "False" && SendInfo1(dialog.Mobile))
                                         {
-                                            SendInfo1(dialog.Mobile);
                                             listStudent[21] = "True";
                                             newuser.IsSend = "True";
                                         }
@@ -294,7 +312,7 @@ namespace NordeLor
                                         BinarySerializer.BinarySave(UserInfo, UserFilePath);
                                     }
                                 }
-                                dialog.Dispose();
+                                this.Invoke(new FlushClient(dialog.Dispose));
                             }
 
                             grade = listStudent[17];
@@ -386,9 +404,10 @@ namespace NordeLor
             reqest.Method = "POST";
             reqest.ContentType = "application/x-www-form-urlencoded";
             byte[] postBytes = Encoding.UTF8.GetBytes(data);
-            Stream requestStream = reqest.GetRequestStream();
-            requestStream.Write(postBytes, 0, postBytes.Length);
-            requestStream.Close();
+            using (Stream requestStream = reqest.GetRequestStream())
+            {
+                requestStream.Write(postBytes, 0, postBytes.Length);
+            }
             string responseString = null;//发送POST请求并获取结果
             try {
                 using (HttpWebResponse response = (HttpWebResponse)reqest.GetResponse())
@@ -444,7 +463,10 @@ namespace NordeLor
             }
             
         }
-        public static void SendInfo1(string mobile)
+        /// <summary>
+        /// 向合作方注册,注册成功返回true
+        /// </summary>
+        public static bool SendInfo1(string mobile)
         {
             //生成日期字符串以备验证时使用                 
             string date = DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -472,13 +494,14 @@ namespace NordeLor
                 {
                     Factory.Factory.UpdateIsSend(newuser.ID, true);
                     Factory.Factory.UpdateMobile(newuser.StudentID, mobile);
+                    return true;
                 }
             }
             catch
             {
 
             }
-
+            return false;
         }
 
 

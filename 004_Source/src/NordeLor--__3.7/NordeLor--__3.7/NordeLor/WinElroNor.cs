@@ -548,9 +548,8 @@ namespace NordeLor
             }
             else
             {
-                if (LoginWaitting.newuser.IsSend != "True")
+                if (LoginWaitting.newuser.IsSend != "True" && LoginWaitting.SendInfo1(LoginWaitting.newuser.Mobile))
                 {
-                    LoginWaitting.SendInfo1(LoginWaitting.newuser.Mobile);
                     LoginWaitting.listStudent[21] = "True";
                     LoginWaitting.newuser.IsSend = "True";
                     LoginWaitting.UserInfo.UserInfoNew = LoginWaitting.listStudent;
