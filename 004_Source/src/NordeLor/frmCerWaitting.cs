@@ -103,6 +103,11 @@ namespace NordeLor
                         BinarySerializer.BinarySave(DtCerInfo, path);
                     }
                 }
+                else
+                {
+                    MessageBox.Show("请在网络正常时使用此功能！");
+                    return null;
+                }
             }
             catch
             {

@@ -73,6 +73,9 @@ namespace NordeLor
             catch
             {
                 newDt = null;
+                lblInfo.Text = "您选择了无需申请证书。\r\n获取专业方向失败,请在网络正常时再试！";
+                btnOk.Enabled = false;
+                return;
             }
             if (newDt == null || newDt.Rows.Count == 0)
             {
