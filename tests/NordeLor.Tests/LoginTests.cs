@@ -1,6 +1,9 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Model;
 using StandIn;
@@ -83,6 +86,23 @@ namespace NordeLor.Tests
                 Assert.True(driver.Said("用户名和密码不能为空！"));
                 Login(driver, "student1", "123456", "一");
                 Assert.True(driver.Said("请输入正确的学校编号！"));
+
+                // 本地用户信息不全,服务器又不认这个密码:拒绝,回到登录窗体
+                FormDriver.LogIn("student1");
+                var shortInfo = new UserNew { UserInfoNew = LoginWaitting.listStudent.Take(20).ToList() };
+                BinarySerializer.BinarySave(shortInfo, Application.StartupPath + "/student1/User/User.oly");
+                ServerUser("student1")["password"] = "changed";
+                try
+                {
+                    Func<int> refused = () => { lock (driver.Messages) return driver.Messages.Count(m => m.Contains("请检查用户名，密码和学校是否正确！")); };
+                    int before = refused();
+                    login = Login(driver, "student1", "123456", "1");
+                    Assert.True(FormDriver.Pump(() => refused() > before && login.Visible));
+                }
+                finally
+                {
+                    ServerUser("student1")["password"] = "e10adc3949ba59abbe56e057f20f883e";
+                }
             }
         }
 
@@ -92,29 +112,44 @@ namespace NordeLor.Tests
             Clean("student2");
             using (var driver = new FormDriver())
             {
+                // 手机号对话框在界面线程上模态显示,由另一个线程去填写
+                int ui = Thread.CurrentThread.ManagedThreadId;
+                var steps = Task.Run(() =>
+                {
+                    frmMobile mobile = null;
+                    Assert.True(SpinWait.SpinUntil(() => (mobile = FormDriver.Open<frmMobile>()) != null && mobile.IsHandleCreated, 20000));
+                    try
+                    {
+                        Assert.Equal(ui, (int)mobile.Invoke(new Func<int>(() => Thread.CurrentThread.ManagedThreadId)));
+                        mobile.Invoke(new MethodInvoker(() =>
+                        {
+                            FormDriver.Get<TextBox>(mobile, "txtMobile").Text = "12345";
+                            FormDriver.Get<Button>(mobile, "btnSend").PerformClick();
+                        }));
+                        Assert.True(driver.Said("请输入正确的手机号！"));
+                        mobile.Invoke(new MethodInvoker(() =>
+                        {
+                            FormDriver.Get<TextBox>(mobile, "txtMobile").Text = "13900000002";
+                            FormDriver.Get<Button>(mobile, "btnSend").PerformClick();
+                            FormDriver.Get<TextBox>(mobile, "txtCode").Text = "000";
+                            FormDriver.Get<Button>(mobile, "btnOK").PerformClick();
+                        }));
+                        Assert.True(driver.Said("验证码错误！"));
+                        mobile.Invoke(new MethodInvoker(() =>
+                        {
+                            FormDriver.Get<TextBox>(mobile, "txtCode").Text = FormDriver.Get<string>(mobile, "authCode");
+                            FormDriver.Get<Button>(mobile, "btnOK").PerformClick();
+                        }));
+                    }
+                    finally
+                    {
+                        if (!mobile.IsDisposed && mobile.Visible)
+                            mobile.BeginInvoke(new MethodInvoker(mobile.Close));
+                    }
+                });
                 Login(driver, "student2", "123456", "1");
-                Assert.True(FormDriver.Pump(() => FormDriver.Open<frmMobile>() != null));
-                frmMobile mobile = FormDriver.Open<frmMobile>();
-                mobile.Invoke(new MethodInvoker(() =>
-                {
-                    FormDriver.Get<TextBox>(mobile, "txtMobile").Text = "12345";
-                    FormDriver.Get<Button>(mobile, "btnSend").PerformClick();
-                }));
-                Assert.True(FormDriver.Pump(() => driver.Said("请输入正确的手机号！")));
-                mobile.Invoke(new MethodInvoker(() =>
-                {
-                    FormDriver.Get<TextBox>(mobile, "txtMobile").Text = "13900000002";
-                    FormDriver.Get<Button>(mobile, "btnSend").PerformClick();
-                    FormDriver.Get<TextBox>(mobile, "txtCode").Text = "000";
-                    FormDriver.Get<Button>(mobile, "btnOK").PerformClick();
-                }));
-                Assert.True(FormDriver.Pump(() => driver.Said("验证码错误！")));
-                mobile.Invoke(new MethodInvoker(() =>
-                {
-                    FormDriver.Get<TextBox>(mobile, "txtCode").Text = FormDriver.Get<string>(mobile, "authCode");
-                    FormDriver.Get<Button>(mobile, "btnOK").PerformClick();
-                }));
-                Assert.True(FormDriver.Pump(() => FormDriver.Open<frmvalidateCode>() != null));
+                Assert.True(FormDriver.Pump(() => steps.IsCompleted && FormDriver.Open<frmvalidateCode>() != null));
+                steps.GetAwaiter().GetResult();
                 var saved = (UserNew)BinarySerializer.BinaryLoad(Application.StartupPath + "/student2/User/User.oly");
                 Assert.Equal("13900000002", saved.UserInfoNew[11]);
                 Assert.Equal("True", saved.UserInfoNew[21]);
