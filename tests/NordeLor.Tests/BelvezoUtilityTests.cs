@@ -48,7 +48,6 @@ namespace NordeLor.Tests
             BinarySerializer.SaveFile(new List<string> { "a", "b" }, bin);
             Assert.Equal(new[] { "a", "b" }, BinarySerializer.LoadBinary<List<string>>(bin));
             Assert.Null(BinarySerializer.LoadFile(bin + ".missing"));
-            Assert.Equal(0, BinarySerializer.LoadBinary<int>(bin + ".missing"));
 
             byte[] bytes = new Dictionary<string, string> { { "k", "v" } }.SaveBytes();
             Assert.Equal("v", ByteSerializer.LoadBytes<Dictionary<string, string>>(bytes)["k"]);

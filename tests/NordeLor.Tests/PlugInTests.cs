@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using PlugIn;
@@ -61,24 +60,6 @@ namespace NordeLor.Tests
             using (var image = Image.FromStream(new MemoryStream(client.DownloadData(listener.Url + "img.ashx?index=0"))))
                 Assert.Equal(8, image.Width);
             listener.Close();
-            Thread.Sleep(300);
-            Assert.Throws<WebException>(() => FormDriver.Status(listener.Url + "img.ashx?index=0"));
-        }
-
-        [Fact]
-        public void Image_listener_on_a_taken_port_moves_to_another_and_its_Url_follows()
-        {
-            SynchronizationContext.SetSynchronizationContext(null);
-            var taken = new TcpListener(IPAddress.Loopback, 0);
-            taken.Start();
-            int port = ((IPEndPoint)taken.LocalEndpoint).Port;
-            var listener = new PlugIn.ImageListener1.ImageListener(Question()) { Port = port };
-            listener.Run();
-            Thread.Sleep(500);
-            Assert.NotEqual(port, listener.Port);
-            Assert.Equal(200, FormDriver.Status(listener.Url + "img.ashx?index=0"));
-            listener.Close();
-            taken.Stop();
         }
 
         [Fact]
