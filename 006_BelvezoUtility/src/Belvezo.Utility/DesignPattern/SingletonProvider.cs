@@ -1,5 +1,3 @@
-using System;
-
 namespace Belvezo.Utility.DesignPattern
 {
     public class SingletonProvider<T>
@@ -16,7 +14,7 @@ namespace Belvezo.Utility.DesignPattern
 
         static SingletonProvider()
         {
-            instance = default(T) != null ? default(T) : Activator.CreateInstance<T>();
+            instance = new T();
         }
     }
 }

@@ -18,26 +18,24 @@ namespace Belvezo.Utility.Security.Files
         /// <returns></returns>
         public static bool EnFile(this FileInfo file, string key)
         {
-            bool flag = false;
             key=Get8Key(key);
             if (!file.Exists)
                 throw new FileNotFoundException("找不到将要进行加密的文件！");
             ICryptoTransform transform = new DESCryptoServiceProvider { Key = Encoding.ASCII.GetBytes(key), IV = Encoding.ASCII.GetBytes(key) }.CreateEncryptor();
-            byte[] Assembly;
+            byte[] data;
             using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
             {
-                Assembly = new byte[fileStrm.Length];
-                fileStrm.Read(Assembly, 0, Convert.ToInt32(Assembly.Length));
+                data = new byte[fileStrm.Length];
+                fileStrm.Read(data, 0, data.Length);
             }
             using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Create, FileAccess.Write))
             {
                 using (CryptoStream crStrm = new CryptoStream(fileStrm, transform, CryptoStreamMode.Write))
                 {
-                    crStrm.Write(Assembly, 0, Assembly.Length);
+                    crStrm.Write(data, 0, data.Length);
                 }
-                flag = true;
             }
-            return flag;
+            return true;
         }
 
 
@@ -50,11 +48,10 @@ namespace Belvezo.Utility.Security.Files
         /// <param name="key">密钥</param>
         public static bool DeFile(this FileInfo file, string key)
         {
-            bool flag = false;
             key=Get8Key(key);
             if (!file.Exists)
                 throw new System.IO.FileNotFoundException("找不到将要进行解密的文件！");
-            byte[] Assembly = null;
+            byte[] data = null;
             using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
             {
                 DESCryptoServiceProvider cryptograph = new DESCryptoServiceProvider();
@@ -63,18 +60,18 @@ namespace Belvezo.Utility.Security.Files
                 ICryptoTransform CTransform = cryptograph.CreateDecryptor();
                 using (CryptoStream crStrm = new CryptoStream(fileStrm, CTransform, CryptoStreamMode.Read))
                 {
-                    Assembly = new byte[fileStrm.Length];
+                    data = new byte[fileStrm.Length];
                     int count = 0;
                     int read;
-                    while ((read = crStrm.Read(Assembly, count, Assembly.Length - count)) > 0)
+                    while ((read = crStrm.Read(data, count, data.Length - count)) > 0)
                         count += read;
-                    Array.Resize(ref Assembly, count);
+                    Array.Resize(ref data, count);
                 }
             }
             using (FileStream fileStrm = new FileStream(file.FullName, FileMode.Create, FileAccess.Write))
             {
-                fileStrm.Write(Assembly, 0, Assembly.Length);
-                return flag = true;
+                fileStrm.Write(data, 0, data.Length);
+                return true;
             }
         }
 

@@ -17,11 +17,10 @@ namespace Belvezo.Utility.Security.Text
                 //有加密对应有解密这两个参数要一样才可以
                 byte[] rgbIV = { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
                 byte[] key = Encoding.UTF8.GetBytes(SKey.Substring(0, 8));
-                byte[] rgbKey = rgbIV;
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
                 DESCryptoServiceProvider dcsp = new DESCryptoServiceProvider();
                 MemoryStream ms = new MemoryStream();
-                CryptoStream cs = new CryptoStream(ms, dcsp.CreateEncryptor(key, rgbKey),
+                CryptoStream cs = new CryptoStream(ms, dcsp.CreateEncryptor(key, rgbIV),
                 CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
@@ -39,11 +38,10 @@ namespace Belvezo.Utility.Security.Text
                 string SKey = "CHANGEME";
                 byte[] rgbIV = { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
                 byte[] key = Encoding.UTF8.GetBytes(SKey);
-                byte[] rgbKey = rgbIV;
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
                 DESCryptoServiceProvider dcsp = new DESCryptoServiceProvider();
                 MemoryStream ms = new MemoryStream();
-                CryptoStream cs = new CryptoStream(ms, dcsp.CreateDecryptor(key, rgbKey),
+                CryptoStream cs = new CryptoStream(ms, dcsp.CreateDecryptor(key, rgbIV),
                 CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
