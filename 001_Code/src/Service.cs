@@ -35,7 +35,7 @@ namespace Service {
                 u.SchoolName = ui.SchoolName;
                 u.Site = ui.Site;
                 u.StudentID = ui.StudentId;
-                u.SUbjectID = ui.SubjectId.ToString();
+                u.SubjectID = ui.SubjectId.ToString();
                 u.SubjectName = ui.SubjectName;
                 u.SubjectTypeID = ui.SubjectTypeName;
             }
@@ -63,7 +63,7 @@ namespace Service {
             ui.SchoolName = u.SchoolName;
             ui.Site = u.Site;
             ui.StudentId = u.StudentID;
-            ui.SubjectId = Convert.ToInt32(u.SUbjectID);
+            ui.SubjectId = Convert.ToInt32(u.SubjectID);
             ui.SubjectName = u.SubjectName;
             ui.SubjectTypeName = u.SubjectTypeID;
             ws.UpdateUserInfo(ui);

@@ -103,8 +103,7 @@ namespace Model
                         while (len > 0);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                         dest.Position = 0;
-                        var ob = deserializer.Deserialize(dest);
-                        return ob;
+                        return deserializer.Deserialize(dest);
                     }
                 }
             }
@@ -221,49 +220,49 @@ namespace Model
 	
 	public	class 	User
 	{
-		private int id_Z,schoolId_Z;
-        private string name_Z, pass_Z, userName_Z, studentID_Z, PersonalId_Z, subject_Z, site_Z,
-            timeOfEducation_Z, schoolName_Z, certifiate_Z, price_Z, address_Z, mobile_Z, email_Z, others_Z;
-		private string subjectId_Z,subjectName_Z,direction_Z,isSend_Z;
-		public int ID {get => id_Z;set=> id_Z=value;}
+		private int id,schoolId;
+        private string name, password, userName, studentID, personalId, subjectTypeId, site,
+            timeOfEducation, schoolName, certificate, price, address, mobile, email, others;
+		private string subjectId,subjectName,direction,isSend;
+		public int ID {get => id;set=> id=value;}
 
-		public string Name {get => name_Z;set=> name_Z=value;}
+		public string Name {get => name;set=> name=value;}
 
-		public string Password {get => pass_Z;set=> pass_Z=value;}
+		public string Password {get => password;set=> password=value;}
 
-		public string UserName {get => userName_Z;set=> userName_Z=value;}
+		public string UserName {get => userName;set=> userName=value;}
 
-		public string StudentID {get => studentID_Z;set=> studentID_Z=value;}
+		public string StudentID {get => studentID;set=> studentID=value;}
 		
-		public string PersonalID {get => PersonalId_Z;set=> PersonalId_Z=value;}
+		public string PersonalID {get => personalId;set=> personalId=value;}
 
-		public string SubjectTypeID {get => subject_Z;set=> subject_Z=value;}
+		public string SubjectTypeID {get => subjectTypeId;set=> subjectTypeId=value;}
 
-		public int SchoolID {get => schoolId_Z;set=> schoolId_Z=value;}
+		public int SchoolID {get => schoolId;set=> schoolId=value;}
 
-		public string Site {get => site_Z;set=> site_Z=value;}
+		public string Site {get => site;set=> site=value;}
 
-		public string TimeOfEducation {get => timeOfEducation_Z;set=> timeOfEducation_Z=value;}
+		public string TimeOfEducation {get => timeOfEducation;set=> timeOfEducation=value;}
 
-		public string SchoolName {get => schoolName_Z;set=> schoolName_Z=value;}
+		public string SchoolName {get => schoolName;set=> schoolName=value;}
 
-		public string Certificate {get=> certifiate_Z;set=> certifiate_Z=value;}
+		public string Certificate {get=> certificate;set=> certificate=value;}
 
-		public string Price {get => price_Z;set=> price_Z=value;}
+		public string Price {get => price;set=> price=value;}
 
-		public string Address {get => address_Z;set=> address_Z=value;}
+		public string Address {get => address;set=> address=value;}
 
-		public string Mobile {get => mobile_Z;set=> mobile_Z=value;}
+		public string Mobile {get => mobile;set=> mobile=value;}
 
-		public string Email {get => email_Z;set=> email_Z=value;}
+		public string Email {get => email;set=> email=value;}
 
-		public string Others {get => others_Z;set=> others_Z=value;}
-		public string SUbjectID {get => subjectId_Z;set =>subjectId_Z=value;}
+		public string Others {get => others;set=> others=value;}
+		public string SubjectID {get => subjectId;set =>subjectId=value;}
 
-		public string SubjectName {get => subjectName_Z;set =>subjectName_Z=value;}
+		public string SubjectName {get => subjectName;set =>subjectName=value;}
 
-		public string Direction {get => direction_Z;set =>direction_Z=value;}
-		public string IsSend {get => isSend_Z;set =>isSend_Z=value;}
+		public string Direction {get => direction;set =>direction=value;}
+		public string IsSend {get => isSend;set =>isSend=value;}
 	} 
 	[Serializable()]
 	public class UserNew

@@ -34,7 +34,7 @@ namespace NordeLor.Tests
         {
             User u = F.GetUserInfoByPid("110101198001011234");
             Assert.Equal("王老师", u.Name);
-            Assert.Equal("112", u.SUbjectID);
+            Assert.Equal("112", u.SubjectID);
             u.Address = "天津市";
             F.UpdateUserInfo(u);
             Assert.Equal("天津市", F.GetUserInfoByPid("110101198001011234").Address);
@@ -105,7 +105,7 @@ namespace NordeLor.Tests
             Assert.Empty(F.GetNewSubjectAndDirection("student2", "WRONG").Rows.Cast<DataRow>());
             Assert.True(F.UpdateSubject("142", "化学检验工", "2"));
             Assert.False(F.UpdateSubject("999", "无", "2"));
-            Assert.Equal("142", F.GetUserInfoByPid("110101200002021234").SUbjectID);
+            Assert.Equal("142", F.GetUserInfoByPid("110101200002021234").SubjectID);
             F.UpdateSubject("112", "", "2");
         }
 

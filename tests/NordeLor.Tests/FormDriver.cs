@@ -124,7 +124,7 @@ namespace NordeLor.Tests
             User u = LoginWaitting.newuser;
             u.ID = Convert.ToInt32(l[0]); u.UserName = l[1]; u.Password = l[2]; u.Name = l[3]; u.StudentID = l[4]; u.PersonalID = l[5];
             u.SchoolName = l[6]; u.Site = l[7]; u.SubjectName = l[8]; u.TimeOfEducation = l[9]; u.Address = l[10]; u.Mobile = l[11];
-            u.Email = l[12]; u.Others = l[13]; u.Certificate = l[14]; u.Price = l[15]; u.SUbjectID = l[16]; u.Direction = l[19];
+            u.Email = l[12]; u.Others = l[13]; u.Certificate = l[14]; u.Price = l[15]; u.SubjectID = l[16]; u.Direction = l[19];
             u.SubjectTypeID = l[18]; u.IsSend = l[21];
             LoginWaitting.grade = l[17];
         }

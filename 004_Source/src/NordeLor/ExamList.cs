@@ -20,7 +20,7 @@ namespace NordeLor
         public static Dictionary<string, string> ScoreDic;
         public static string newname = string.Empty;
         public static CNNWebClient webClint = null;
-        public static string xcxScore = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\StudentAnswer\" + LoginWaitting.newuser.ID.ToString() + "_" + LoginWaitting.newuser.SUbjectID + ".oly";
+        public static string xcxScore = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\StudentAnswer\" + LoginWaitting.newuser.ID.ToString() + "_" + LoginWaitting.newuser.SubjectID + ".oly";
         public static DataTable Exam = null;
         private string moduleFilePath = "";
         private string operateModuleFilePath = "";
@@ -54,7 +54,7 @@ namespace NordeLor
         private Label lblMessage;
         private System.Windows.Forms.Timer timer1;
         private PictureBox pictureBox1;
-        private string xcxmodulelist = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\Module\xcx\" + LoginWaitting.newuser.SUbjectID + ".oly";
+        private string xcxmodulelist = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\Module\xcx\" + LoginWaitting.newuser.SubjectID + ".oly";
         private IContainer components = null;
 
         public ExamList()
@@ -522,7 +522,7 @@ namespace NordeLor
             {
                 dt.Rows.Clear();
             }
-            dt = Factory.Factory.ExamAll(Convert.ToInt32(Convert.ToInt32(LoginWaitting.newuser.SUbjectID)));
+            dt = Factory.Factory.ExamAll(Convert.ToInt32(Convert.ToInt32(LoginWaitting.newuser.SubjectID)));
             //如果文件夹不存在 创建新的
             if (!Directory.Exists(Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\Module\xcx\"))
             {

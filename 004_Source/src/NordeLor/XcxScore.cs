@@ -88,11 +88,11 @@ namespace NordeLor
         /// </summary>
         public List<ModuleList> GetScores()
         {
-            string path = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\Module\xcx\" + LoginWaitting.newuser.SUbjectID + ".oly";
+            string path = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + @"\Module\xcx\" + LoginWaitting.newuser.SubjectID + ".oly";
             DataTable modules = null;
             try
             {
-                modules = File.Exists(path) ? BinarySerializer.BinaryLoad(path) as DataTable : Factory.Factory.ExamAll(Convert.ToInt32(LoginWaitting.newuser.SUbjectID));
+                modules = File.Exists(path) ? BinarySerializer.BinaryLoad(path) as DataTable : Factory.Factory.ExamAll(Convert.ToInt32(LoginWaitting.newuser.SubjectID));
             }
             catch
             {

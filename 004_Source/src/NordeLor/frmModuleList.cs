@@ -24,7 +24,7 @@ namespace NordeLor
         public static new int Location;
 
         private string folder = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + "\\Module\\sx\\";
-        private string userfile = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + "\\Module\\sx\\" + LoginWaitting.newuser.UserName + LoginWaitting.newuser.SUbjectID + ".oly";
+        private string userfile = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + "\\Module\\sx\\" + LoginWaitting.newuser.UserName + LoginWaitting.newuser.SubjectID + ".oly";
 
         private System.ComponentModel.IContainer components = null;
         private DataGridView gvModule;

@@ -106,11 +106,11 @@ namespace NordeLor
             {
                 return false;
             }
-            LoginWaitting.newuser.SUbjectID = row["id2"].ToString();
+            LoginWaitting.newuser.SubjectID = row["id2"].ToString();
             LoginWaitting.newuser.SubjectName = row["name2"].ToString();
             LoginWaitting.newuser.Direction = row["direction"].ToString();
             LoginWaitting.listStudent[8] = LoginWaitting.newuser.SubjectName;
-            LoginWaitting.listStudent[16] = LoginWaitting.newuser.SUbjectID;
+            LoginWaitting.listStudent[16] = LoginWaitting.newuser.SubjectID;
             LoginWaitting.listStudent[19] = LoginWaitting.newuser.Direction;
             LoginWaitting.UserInfo.UserInfoNew = LoginWaitting.listStudent;
             Model.BinarySerializer.BinarySave(LoginWaitting.UserInfo, LoginWaitting.UserFilePath);

@@ -88,7 +88,7 @@ namespace NordeLor
             DataRow row = frmCerWaitting.DtCerInfo.Rows[0];
             try
             {
-                if (!Factory.Factory.InsertExamInfo(LoginWaitting.newuser.ID, Convert.ToInt32(row["id"]), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToInt32(LoginWaitting.newuser.SUbjectID)))
+                if (!Factory.Factory.InsertExamInfo(LoginWaitting.newuser.ID, Convert.ToInt32(row["id"]), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToInt32(LoginWaitting.newuser.SubjectID)))
                 {
                     MessageBox.Show("证书申请失败,请稍候再试！");
                     return false;

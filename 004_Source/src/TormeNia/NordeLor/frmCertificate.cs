@@ -177,12 +177,12 @@ namespace NordeLor
                         NewDt = Factory.Factory.GetNewSubjectAndDirection(LoginWaitting.userid, LoginWaitting.password);
                         if (NewDt.Rows[0]["name2"].ToString().Contains("应用化工技术") && NewDt.Rows[0]["direction"].ToString() != "")
                         {         
-                            LoginWaitting.newuser.SUbjectID = NewDt.Rows[0]["id2"].ToString();
+                            LoginWaitting.newuser.SubjectID = NewDt.Rows[0]["id2"].ToString();
                             LoginWaitting.newuser.SubjectName = NewDt.Rows[0]["name2"].ToString();
                             LoginWaitting.newuser.Direction = NewDt.Rows[0]["direction"].ToString();
 
                             LoginWaitting.listStudent[8]  = LoginWaitting.newuser.SubjectName;
-                            LoginWaitting.listStudent[16] = LoginWaitting.newuser.SUbjectID;
+                            LoginWaitting.listStudent[16] = LoginWaitting.newuser.SubjectID;
                             LoginWaitting.listStudent[19] =LoginWaitting.newuser.Direction;
 
                             frmCerWaitting.DtCerInfo.Rows[0]["name"] = LoginWaitting.newuser.Direction;

@@ -283,7 +283,7 @@ namespace NordeLor
                             newuser.Others = listStudent[13];
                             newuser.Certificate = listStudent[14];
                             newuser.Price = listStudent[15];
-                            newuser.SUbjectID = listStudent[16];
+                            newuser.SubjectID = listStudent[16];
                             newuser.Direction = listStudent[19];
                             newuser.SubjectTypeID = listStudent[18];
                             newuser.IsSend = listStudent[21];

@@ -19,7 +19,7 @@ namespace NordeLor
         public string operatefilepath;
         public IList<Question> questions = new List<Question>();//题目集合
         public List<PlugIn.OperateQuestion> operatequestions = new List<PlugIn.OperateQuestion>();
-        private string userfile = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + "\\Module\\sx\\" + LoginWaitting.newuser.UserName + LoginWaitting.newuser.SUbjectID + ".oly";//用户答题记录
+        private string userfile = Application.StartupPath + "\\" + LoginWaitting.newuser.UserName + "\\Module\\sx\\" + LoginWaitting.newuser.UserName + LoginWaitting.newuser.SubjectID + ".oly";//用户答题记录
         public string currentAnswer;//当前题目的答案
         private OperateQuestion operateQuestion = new OperateQuestion();//模拟操作题目
         public IPlugAnswer plug = null;//插件
