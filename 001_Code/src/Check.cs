@@ -70,7 +70,7 @@ public class Check
         b &= (m.Count > 1);
         for (int i = 0; i < m.Count; i++)
         {
-            c1.Add(Convert.ToChar(m[i].Value[1]));
+            c1.Add(m[i].Value[1]);
             b &= (m[i].Value.Contains((Convert.ToChar(65 + i)).ToString()));
             if (!b) break;
         }

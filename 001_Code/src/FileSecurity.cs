@@ -25,7 +25,6 @@ public class FileSecurity
     if (!file.Exists)
       throw new FileNotFoundException("找不到将要进行加密的文件！");
 
-    bool flag = false;
     string tCode = "CHANGEME";
     FileStream inFileStream = null;
     byte[] iByteArray = null;
@@ -47,9 +46,8 @@ public class FileSecurity
       {
         cs.Write(iByteArray, 0, iByteArray.Length);
       }
-      flag = true;
     }
-    return flag;
+    return true;
   }
 
   /// <summary>

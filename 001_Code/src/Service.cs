@@ -17,8 +17,7 @@ namespace Service {
             SecurityToken ts = new SecurityToken();
             ts.Key = Statics.Token;
             ws.SecurityTokenValue = ts;
-            UserInfo ui = new UserInfo();
-            ui = ws.GetUserInfoByPid(personalid);
+            UserInfo ui = ws.GetUserInfoByPid(personalid);
 
             User u = null;
             if (ui != null) {
@@ -145,8 +144,7 @@ namespace Service {
             SecurityToken ts = new SecurityToken();
             ts.Key = Statics.Token;
             ws.SecurityTokenValue = ts;
-            DataTable dt = ws.ModuleAll(userID);
-            return dt;
+            return ws.ModuleAll(userID);
         }
 
         public string ServerAddr() {
@@ -349,14 +347,12 @@ namespace Service {
 
         public string GetPlugInVersion(string plugName) {
             QuestionWebService ws = new QuestionWebService();
-            string co = ws.GetPlugInVersion(plugName);
-            return co;
+            return ws.GetPlugInVersion(plugName);
         }
 
         public string GetCheckTime() {
             QuestionWebService ws = new QuestionWebService();
-            string time = ws.GetCheckTime();
-            return time;
+            return ws.GetCheckTime();
         }
         /// <summary>
         /// 手机获取验证码
