@@ -184,7 +184,7 @@ namespace Factory
         #endregion
 
         
-        #region MyRegion
+        #region ExamAll
 
         public static DataTable ExamAll(int Id)
         {
@@ -194,7 +194,7 @@ namespace Factory
         #endregion
 
         
-        #region MyRegion
+        #region GetNotice
 
         public static DataTable GetNotice()
         {
@@ -208,7 +208,7 @@ namespace Factory
             return service.QuestionCount(moduleId);
         }
 
-        #region MyRegion
+        #region IsUpdateQuestion
         /// <summary>
         /// 是否是部分的下载
         /// </summary>
@@ -324,7 +324,7 @@ namespace Factory
             }
         }
 
-        #region  refactor
+        #region PlugIn
 
         public static int GetQuestionListHashCode(List<PlugIn.OperateQuestion> list)
         {
