@@ -101,21 +101,21 @@ namespace NordeLor
                 panel1.Visible = true;
                 this.gv_ExamList.Rows.Clear();
                 this.gv_ExamList.Columns.Clear();
-                DataGridViewColumn dgvC0020 = new DataGridViewColumn();
-                dgvC0020.HeaderText = "序号";
-                this.gv_ExamList.Columns.Add(dgvC0020);
-                DataGridViewColumn dgvC0025 = new DataGridViewColumn();
-                dgvC0025.HeaderText = "模块名称";
-                this.gv_ExamList.Columns.Add(dgvC0025);
-                DataGridViewColumn dgvC00 = new DataGridViewColumn();
-                dgvC00.HeaderText = "分数";
-                this.gv_ExamList.Columns.Add(dgvC00);
-                DataGridViewButtonColumn dgvBtnu0030 = new DataGridViewButtonColumn();
-                dgvBtnu0030.HeaderText = "操作";
-                this.gv_ExamList.Columns.Add(dgvBtnu0030);
-                DataGridViewButtonColumn dgvBtnu0040 = new DataGridViewButtonColumn();
-                dgvBtnu0040.HeaderText = "同步";
-                this.gv_ExamList.Columns.Add(dgvBtnu0040);
+                DataGridViewColumn colIndex = new DataGridViewColumn();
+                colIndex.HeaderText = "序号";
+                this.gv_ExamList.Columns.Add(colIndex);
+                DataGridViewColumn colName = new DataGridViewColumn();
+                colName.HeaderText = "模块名称";
+                this.gv_ExamList.Columns.Add(colName);
+                DataGridViewColumn colScore = new DataGridViewColumn();
+                colScore.HeaderText = "分数";
+                this.gv_ExamList.Columns.Add(colScore);
+                DataGridViewButtonColumn colOperate = new DataGridViewButtonColumn();
+                colOperate.HeaderText = "操作";
+                this.gv_ExamList.Columns.Add(colOperate);
+                DataGridViewButtonColumn colSync = new DataGridViewButtonColumn();
+                colSync.HeaderText = "同步";
+                this.gv_ExamList.Columns.Add(colSync);
                 if (!databind())
                 {
                     panel1.Visible = false;
@@ -143,10 +143,10 @@ namespace NordeLor
                 for (int i = 0; i < Exam.Rows.Count; i++)
                 {
                     DataGridViewRow dgvRow = new DataGridViewRow();
-                    DataGridViewTextBoxCell dgvTextColo0021 = new DataGridViewTextBoxCell();
-                    dgvTextColo0021.Value = " " + (i + 1);
-                    dgvTextColo0021.ReadOnly = false;
-                    DataGridViewTextBoxCell dgvTextColo0024 = new DataGridViewTextBoxCell();
+                    DataGridViewTextBoxCell cellIndex = new DataGridViewTextBoxCell();
+                    cellIndex.Value = " " + (i + 1);
+                    cellIndex.ReadOnly = false;
+                    DataGridViewTextBoxCell cellScore = new DataGridViewTextBoxCell();
                     if (ScoreDic != null)
                     {
                         if (ScoreDic.ContainsKey(Exam.Rows[i][0].ToString()))
@@ -155,69 +155,69 @@ namespace NordeLor
                             {
                                 if (Convert.ToInt32(ScoreDic[Exam.Rows[i][0].ToString()].ToString()) > 100)
                                 {
-                                    dgvTextColo0024.Value = 100;
+                                    cellScore.Value = 100;
                                 }
                                 else
                                 {
-                                    dgvTextColo0024.Value = ScoreDic[Exam.Rows[i][0].ToString()].ToString();
+                                    cellScore.Value = ScoreDic[Exam.Rows[i][0].ToString()].ToString();
                                 }
                             }
-                            catch { dgvTextColo0024.Value = ScoreDic[Exam.Rows[i][0].ToString()].ToString(); }
+                            catch { cellScore.Value = ScoreDic[Exam.Rows[i][0].ToString()].ToString(); }
                         }
                         else
                         {
-                            dgvTextColo0024.Value = "0";
+                            cellScore.Value = "0";
                         }
                     }
                     else
                     {
-                        dgvTextColo0024.Value = "0";
+                        cellScore.Value = "0";
                     }
-                    DataGridViewTextBoxCell dgvTextColo0025 = new DataGridViewTextBoxCell();
+                    DataGridViewTextBoxCell cellName = new DataGridViewTextBoxCell();
                     //判断Web上已经考试但是没上传 然后无模块的情况。这样才就是Web没有的
                     if (LoginWaitting.UserInfo.XcxScoreString != null)
                     {
                         if (LoginWaitting.UserInfo.XcxScoreString.ContainsKey(Exam.Rows[i][0].ToString()))
                         {
-                            dgvTextColo0025.Value = Exam.Rows[i]["name"].ToString() + "(未上传)";
-                            dgvTextColo0025.ReadOnly = false;
+                            cellName.Value = Exam.Rows[i]["name"].ToString() + "(未上传)";
+                            cellName.ReadOnly = false;
                         }
                         else
                         {
-                            dgvTextColo0025.Value = Exam.Rows[i]["name"].ToString();
-                            dgvTextColo0025.ReadOnly = false;
+                            cellName.Value = Exam.Rows[i]["name"].ToString();
+                            cellName.ReadOnly = false;
                         }
                     }
                     else
                     {
-                        dgvTextColo0025.Value = Exam.Rows[i]["name"].ToString();
-                        dgvTextColo0025.ReadOnly = false;
+                        cellName.Value = Exam.Rows[i]["name"].ToString();
+                        cellName.ReadOnly = false;
                     }
                     
-                    DataGridViewButtonCell dgvButton0030 = new DataGridViewButtonCell();
+                    DataGridViewButtonCell cellOperate = new DataGridViewButtonCell();
                     if (LoginWaitting.UserInfo.XcxScore.ContainsKey(Exam.Rows[i][0].ToString()))
                     {
-                        dgvButton0030.Value = "重新考试";
+                        cellOperate.Value = "重新考试";
                     }
                     else
                     {
-                        if (dgvTextColo0024.Value.ToString() != "0")
+                        if (cellScore.Value.ToString() != "0")
                         {
-                            dgvButton0030.Value = "重新考试";
+                            cellOperate.Value = "重新考试";
                         }
                         else
                         {
-                            dgvButton0030.Value = "开始考试";
+                            cellOperate.Value = "开始考试";
                         }
                     }
-                    DataGridViewButtonCell dgvButton0040 = new DataGridViewButtonCell();
-                    dgvButton0040.Value = "上传答案";
+                    DataGridViewButtonCell cellSync = new DataGridViewButtonCell();
+                    cellSync.Value = "上传答案";
 
-                    dgvRow.Cells.Add(dgvTextColo0021);
-                    dgvRow.Cells.Add(dgvTextColo0025);
-                    dgvRow.Cells.Add(dgvTextColo0024);
-                    dgvRow.Cells.Add(dgvButton0030);
-                    dgvRow.Cells.Add(dgvButton0040);
+                    dgvRow.Cells.Add(cellIndex);
+                    dgvRow.Cells.Add(cellName);
+                    dgvRow.Cells.Add(cellScore);
+                    dgvRow.Cells.Add(cellOperate);
+                    dgvRow.Cells.Add(cellSync);
                     this.gv_ExamList.Rows.Add(dgvRow);
                 }
                 flag = true;
@@ -905,18 +905,16 @@ namespace NordeLor
                                             if (nodeq.FirstChild.InnerText != version && version != "")
                                             {
                                                 nodeq.FirstChild.InnerText = version;
-                                                foreach (string path in pathList)
+                                                foreach (string filePath in pathList)
                                                 {
-                                                    string filePath = path;
                                                     if (filePath.Contains(name))
                                                     {
                                                         File.Delete(filePath);
                                                         break;
                                                     }
                                                 }
-                                                foreach (string fileName in nameList)
+                                                foreach (string fileNameString in nameList)
                                                 {
-                                                    string fileNameString = fileName;
                                                     if (fileNameString.Contains(name))
                                                     {
                                                         Byte[] bytes = Factory.Factory.DownloadPlugIn(fileNameString);
@@ -937,18 +935,16 @@ namespace NordeLor
                                     }
                                     if (!pande)
                                     {
-                                        foreach (string path in pathList)
+                                        foreach (string filePath in pathList)
                                         {
-                                            string filePath = path;
                                             if (filePath.Contains(name))
                                             {
                                                 File.Delete(filePath);
                                                 break;
                                             }
                                         }
-                                        foreach (string fileName in nameList)
+                                        foreach (string fileNameString in nameList)
                                         {
-                                            string fileNameString = fileName;
                                             if (fileNameString.Contains(name))
                                             {
                                                 Byte[] bytes = Factory.Factory.DownloadPlugIn(fileNameString);
@@ -975,16 +971,14 @@ namespace NordeLor
                             else
                             {
                                 Dictionary<string, string> versionDic = new Dictionary<string, string>();
-                                foreach (string fileName in nameList)
+                                foreach (string fileNameString in nameList)
                                 {
-                                    string fileNameString = (string)fileName;
                                     int num = fileNameString.LastIndexOf("_");
                                     if (num != -1)
                                     {
                                         string name = fileNameString.Substring(0, num);
-                                        foreach (string path in pathList)
+                                        foreach (string filePath in pathList)
                                         {
-                                            string filePath = path;
                                             if (filePath.Contains(name))
                                             {
                                                 File.Delete(filePath);
