@@ -8,8 +8,8 @@ using System.IO;
     {
         #region DES加密解密
 
-        //DES密钥数据
-        static byte[] Keys = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
+        //DES偏移量
+        static byte[] IV = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
 
         #region Encode
         /// <summary>
@@ -23,10 +23,9 @@ using System.IO;
             encryptKey = Belvezo.Utility.Utils.GetSubString(encryptKey, 8, "");
             encryptKey = encryptKey.PadRight(8, ' ');
             byte[] rgbKey = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
-            byte[] rgbIV = Keys;
             byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
             using (DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider())
-            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, rgbIV))
+            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, IV))
             using (MemoryStream mStream = new MemoryStream())
             using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
             {
@@ -50,10 +49,9 @@ using System.IO;
                 decryptKey = Belvezo.Utility.Utils.GetSubString(decryptKey, 8, "");
                 decryptKey = decryptKey.PadRight(8, ' ');
                 byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey);
-                byte[] rgbIV = Keys;
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
                 using (DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider())
-                using (ICryptoTransform transform = DCSP.CreateDecryptor(rgbKey, rgbIV))
+                using (ICryptoTransform transform = DCSP.CreateDecryptor(rgbKey, IV))
                 using (MemoryStream mStream = new MemoryStream())
                 using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
                 {

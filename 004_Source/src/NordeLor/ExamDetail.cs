@@ -776,7 +776,7 @@ namespace NordeLor
                 if (operateQuestions != null && operateQuestions.Count != 0)
                 {
                     int total = 1;
-                    #region natie
+                    #region 操作题
 
                     //操作题题数
                     if (operateQuestions.Count > 6)

@@ -163,11 +163,10 @@ namespace NordeLor
                 FileInfo[] infoArray = info.GetFiles();
                 if (infoArray.Length != 0)
                 {
-                    FileInfo[] infoArray2 = infoArray;
                     int index = 0;
-                    while (index < infoArray2.Length)
+                    while (index < infoArray.Length)
                     {
-                        FileInfo info2 = infoArray2[index];
+                        FileInfo info2 = infoArray[index];
                         if ((info2.Extension == ".oly") || (info2.Extension == ".xml"))
                         {
                             File.Delete(Application.StartupPath + @"\" + info2.Name);

@@ -90,9 +90,7 @@ namespace Exam.Tool
 
 						BinaryFormatter bf = new BinaryFormatter();
 						outputStream.Position = 0;
-						object obj = bf.Deserialize( outputStream );
-
-						return obj;
+						return bf.Deserialize( outputStream );
 					}
 				}
 			}
