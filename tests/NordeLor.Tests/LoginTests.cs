@@ -112,12 +112,12 @@ namespace NordeLor.Tests
             Clean("student2");
             using (var driver = new FormDriver())
             {
-                // 手机号对话框在界面线程上模态显示,由另一个线程去填写
+                // 手机号对话框在界面线程上模态显示,由另一个线程去填写(等到窗体记下它的界面线程)
                 int ui = Thread.CurrentThread.ManagedThreadId;
                 var steps = Task.Run(() =>
                 {
                     frmMobile mobile = null;
-                    Assert.True(SpinWait.SpinUntil(() => (mobile = FormDriver.Open<frmMobile>()) != null && mobile.IsHandleCreated, 20000));
+                    Assert.True(SpinWait.SpinUntil(() => (mobile = FormDriver.Open<frmMobile>()) != null && mobile.IsHandleCreated && mobile.InvokeRequired, 20000));
                     try
                     {
                         Assert.Equal(ui, (int)mobile.Invoke(new Func<int>(() => Thread.CurrentThread.ManagedThreadId)));
